@@ -103,6 +103,15 @@ namespace ERPView.Cpanel
             update = null;
         }
 
+        private void btnFind_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                this.dvUser.RowFilter = string.Format("login LIKE '%{0}%' OR full_name LIKE '%{0}%'", this.txtFilter.Text.Trim().Replace("'", "''"));
+            }
+            catch (Exception) { }
+        }
+
         private void btnRefresh_Click(object sender, EventArgs e)
         {
             base.Cursor = Cursors.AppStarting;
@@ -249,6 +258,8 @@ namespace ERPView.Cpanel
             this.btnFind.TipeIcon = ControlLibs.Tombol.CButton.IconType.Search;
             this.btnFind.UseVisualStyleBackColor = false;
             this.btnFind.Warna = System.Drawing.Color.LemonChiffon;
+            this.btnFind.Click += new EventHandler(this.btnFind_Click);
+            this.txtFilter.TextChanged += new EventHandler(this.btnFind_Click);
             this.panel1.Controls.Add(this.pMain);
             this.panel1.Controls.Add(this.panelGroup1);
             this.panel1.Dock = DockStyle.Left;
