@@ -7,7 +7,6 @@ cd "$(dirname "$0")"
 ROOT=$(pwd)
 PGDATA=${PGDATA:-/tmp/erpview-pg}
 PGBIN=/usr/lib/postgresql/15/bin
-export MONO_IOMAP=all
 
 as_root() { if [ "$(id -u)" = 0 ]; then "$@"; else sudo "$@"; fi; }
 as_pg() { if [ "$(id -u)" = 0 ]; then runuser -u postgres -- "$@"; else "$@"; fi; }

@@ -365,7 +365,7 @@ namespace ERPView.Report
             int startColIndex = 2;
 
             //1. Export ke Excel
-            Microsoft.Office.Interop.Excel.Application oXL = (Microsoft.Office.Interop.Excel.Application)System.Activator.CreateInstance(System.Type.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046")));
+            Microsoft.Office.Interop.Excel.Application oXL = new Microsoft.Office.Interop.Excel.Application();
             oXL.Workbooks.Add(System.Reflection.Missing.Value);
 
             oXL.Cells[1, 1] = "KARTU STOCK";

@@ -216,12 +216,11 @@ namespace ERPView.Report
             xlApp.Cells[2, 1] = "LAPORAN BARANG MASUK-KELUAR";
 
             // Start is the first of the month and end is the month's last day, whatever day is
-            // picked. For day 17 of a 30-day month, AddDays(-16) gives day 1, and
-            // AddMonths(1).AddDays(-17) gives day 30.
+            // picked: the first of the month, one month on, one day back.
             xlApp.Cells[3, 1] = string.Format(
                                     "PERIODE: {0} s/d {1}", 
                                     dtpPeriode.Value.AddDays(-dtpPeriode.Value.Day + 1).ToString("dd MMMM yyyy", culture),
-                                    dtpPeriode.Value.AddMonths(1).AddDays(-dtpPeriode.Value.Day).ToString("dd MMMM yyyy", culture)
+                                    dtpPeriode.Value.AddDays(-dtpPeriode.Value.Day + 1).AddMonths(1).AddDays(-1).ToString("dd MMMM yyyy", culture)
                                 );
             xlApp.Range[xlApp.Cells[1, 1], xlApp.Cells[3, 1]].Font.Bold = true;
             xlApp.Range[xlApp.Cells[1, 1], xlApp.Cells[3, 1]].HorizontalAlignment = Excel.XlHAlign.xlHAlignLeft;

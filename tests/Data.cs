@@ -1,0 +1,63 @@
+using System;
+using ERPService;
+using ERPService.Entity;
+using ERPService.Model;
+
+namespace Tests
+{
+    /// <summary>
+    /// Rows that the tests put in the database, for the modules to work on.
+    /// </summary>
+    public static class Data
+    {
+        static int seq;
+
+        public static string Unique(string prefix)
+        {
+            return prefix + DateTime.Now.ToString("HHmmssfff") + (++seq);
+        }
+
+        public static int Product(string name, decimal price = 0)
+        {
+            return Convert.ToInt32(DbAccess.Scalar("INSERT INTO ms_product (product_sku, product_name, product_type_code, uom_id, price) VALUES (@1, @2, 'BRG', 1, @3) RETURNING product_id",
+                Unique("SKU"), name, price));
+        }
+
+        public static int Customer(string name)
+        {
+            return Convert.ToInt32(DbAccess.Scalar("INSERT INTO ms_customer (customer_code, customer_name, address) VALUES (@1, @2, 'JL. MERAK 1') RETURNING customer_id", Unique("C"), name));
+        }
+
+        public static int Supplier(string name)
+        {
+            return Convert.ToInt32(DbAccess.Scalar("INSERT INTO ms_supplier (supplier_name) VALUES (@1) RETURNING supplier_id", name));
+        }
+
+        /// <summary>
+        /// Posts a movement through the stock ledger and dates it at (yyyy-MM-dd HH:mm).
+        /// </summary>
+        public static void Move(int productId, string type, string io, int qty, decimal cost, long refId, string at)
+        {
+            Assert(DbAccess.InTransaction((conn, trx) =>
+            {
+                StockLedger.Post(conn, trx, new TransMutasi { GudangCode = "GST", IOFlag = io, TransTypeCode = type, ProductId = productId, Qty = qty, UnitCost = cost, RefTransId = refId }, 1);
+                DbAccess.Execute(conn, trx, "UPDATE trans_mutasi SET create_at = @1::timestamp WHERE trans_id = (SELECT MAX(trans_id) FROM trans_mutasi)", at);
+                return "";
+            }));
+        }
+
+        /// <summary>
+        /// A purchase of one line; returns its purchase_product_id.
+        /// </summary>
+        public static long PurchaseLine(int supplierId, string no, int productId, int qty, decimal cost)
+        {
+            long id = Convert.ToInt64(DbAccess.Scalar("INSERT INTO purchase (purchase_no, purchase_date, supplier_id) VALUES (@1, current_date, @2) RETURNING purchase_id", no, supplierId));
+            return Convert.ToInt64(DbAccess.Scalar("INSERT INTO purchase_product (purchase_id, product_id, qty, unit_cost) VALUES (@1, @2, @3, @4) RETURNING purchase_product_id", id, productId, qty, cost));
+        }
+
+        public static void Assert(string result)
+        {
+            Xunit.Assert.Equal("", result);
+        }
+    }
+}
