@@ -196,3 +196,195 @@ CREATE TABLE trans_mutasi (
     ref_trans_id bigint NOT NULL DEFAULT 0,
     create_by int
 );
+
+-- Students (emp_*) and their reference lists. Names and addresses are kept in upper case.
+CREATE TABLE ms_gender (gender_code text PRIMARY KEY, gender_desc text NOT NULL, gender_desc_japan text NOT NULL DEFAULT '');
+CREATE TABLE ms_status_nikah (status_id int PRIMARY KEY, status_desc_indo text NOT NULL, status_desc_japan text NOT NULL DEFAULT '');
+CREATE TABLE ms_agama (agama_id int PRIMARY KEY, agama_desc_indo text NOT NULL, agama_desc_japan text NOT NULL DEFAULT '');
+CREATE TABLE ms_pendidikan (pddk_id int PRIMARY KEY, pddk_desc_indo text NOT NULL, pddk_desc_japan text NOT NULL DEFAULT '');
+CREATE TABLE ms_status_siswa (status_code text PRIMARY KEY, status_desc text NOT NULL, sort_no int NOT NULL DEFAULT 0);
+CREATE TABLE ms_tangan_dominan (tangan_code text PRIMARY KEY, tangan_desc text NOT NULL, tangan_desc_japan text NOT NULL DEFAULT '');
+-- LPK: the training institutes the students come from (rows a user enters, see README).
+CREATE TABLE ms_lpk (lpk_id serial PRIMARY KEY, nama_lpk text NOT NULL, alamat text NOT NULL DEFAULT '');
+
+CREATE TABLE emp_person (
+    emp_id bigserial PRIMARY KEY,
+    emp_name text NOT NULL,
+    emp_name_jpn text NOT NULL DEFAULT '',
+    sex text NOT NULL REFERENCES ms_gender (gender_code),
+    dob date NOT NULL,
+    birth_place text NOT NULL DEFAULT '',
+    birth_place_jpn text NOT NULL DEFAULT '',
+    status_nikah_id int REFERENCES ms_status_nikah (status_id),
+    agama_id int REFERENCES ms_agama (agama_id),
+    hobi_jenis text NOT NULL DEFAULT '',
+    hobi_kategori text NOT NULL DEFAULT '',
+    create_date timestamp NOT NULL DEFAULT now(),
+    cancel_date timestamp
+);
+
+CREATE TABLE emp_address (
+    emp_id bigint PRIMARY KEY REFERENCES emp_person (emp_id),
+    address_line text NOT NULL DEFAULT '',
+    city text NOT NULL DEFAULT '',
+    no_hp text NOT NULL DEFAULT '',
+    email text NOT NULL DEFAULT ''
+);
+
+CREATE TABLE emp_summary (
+    emp_id bigint PRIMARY KEY REFERENCES emp_person (emp_id),
+    asal_lpk_id int,
+    last_pddk_id int REFERENCES ms_pendidikan (pddk_id),
+    count_keluarga int NOT NULL DEFAULT 0,
+    count_luar_negeri int NOT NULL DEFAULT 0,
+    no_passport text NOT NULL DEFAULT '',
+    skill text NOT NULL DEFAULT '',
+    is_pengalaman_kerja text NOT NULL DEFAULT 'N',
+    is_keluar_negeri text NOT NULL DEFAULT 'N',
+    status_code text REFERENCES ms_status_siswa (status_code),
+    merokok_code text NOT NULL DEFAULT 'N',
+    avg_pretest numeric(18, 2) NOT NULL DEFAULT 0
+);
+
+CREATE TABLE emp_fisik (
+    emp_id bigint PRIMARY KEY REFERENCES emp_person (emp_id),
+    berat_badan numeric(18, 2) NOT NULL DEFAULT 0,
+    tinggi_badan numeric(18, 2) NOT NULL DEFAULT 0,
+    uk_pgg numeric(18, 2) NOT NULL DEFAULT 0,
+    uk_sepatu numeric(18, 2) NOT NULL DEFAULT 0,
+    gol_darah text NOT NULL DEFAULT '',
+    pernah_kriminal text NOT NULL DEFAULT 'N',
+    kelemahan_warna text NOT NULL DEFAULT 'N',
+    tangan_dominan_code text NOT NULL DEFAULT '',
+    merokok_code text NOT NULL DEFAULT 'N',
+    foto bytea
+);
+
+-- Company orders for students (rows a user enters, see README) and the students assigned.
+CREATE TABLE ms_company (company_id serial PRIMARY KEY, nama_company text NOT NULL);
+CREATE TABLE order_company (
+    order_id bigserial PRIMARY KEY,
+    company_id int NOT NULL REFERENCES ms_company (company_id),
+    order_date date NOT NULL DEFAULT current_date,
+    emp_needs_count int NOT NULL DEFAULT 0,
+    comments text NOT NULL DEFAULT ''
+);
+CREATE TABLE order_company_item (
+    order_id bigint NOT NULL REFERENCES order_company (order_id),
+    emp_id bigint NOT NULL REFERENCES emp_person (emp_id),
+    emp_status_code text NOT NULL,
+    create_at timestamp NOT NULL DEFAULT now(),
+    PRIMARY KEY (order_id, emp_id)
+);
+
+-- Lists for the combos: the first row ('') stands for "nothing chosen".
+CREATE VIEW v_gender AS
+    SELECT gender_code, gender_desc FROM (SELECT '' AS gender_code, '-- Pilih --' AS gender_desc, 0 AS s
+        UNION ALL SELECT gender_code, gender_desc, 1 FROM ms_gender) x ORDER BY s, gender_code;
+CREATE VIEW v_boolean AS
+    SELECT boolean_code, boolean_desc FROM (VALUES ('', '-- Pilih --', 0), ('Y', 'YA', 1), ('N', 'TIDAK', 2)) x (boolean_code, boolean_desc, s) ORDER BY s;
+CREATE VIEW v_status_siswa_sort AS
+    SELECT status_code, status_desc FROM (SELECT '' AS status_code, '-- Pilih --' AS status_desc, 0 AS sort_no
+        UNION ALL SELECT status_code, status_desc, sort_no FROM ms_status_siswa) x ORDER BY sort_no, status_code;
+CREATE VIEW v_status_nikah AS SELECT status_id, status_desc_indo, status_desc_japan FROM ms_status_nikah ORDER BY status_id;
+CREATE VIEW v_agama AS SELECT agama_id, agama_desc_indo, agama_desc_japan FROM ms_agama ORDER BY agama_id;
+CREATE VIEW v_pendidikan AS SELECT pddk_id, pddk_desc_indo, pddk_desc_japan FROM ms_pendidikan ORDER BY pddk_id;
+CREATE VIEW v_lpk AS SELECT lpk_id, nama_lpk, alamat FROM ms_lpk ORDER BY nama_lpk;
+CREATE VIEW v_tangan_dominan AS
+    SELECT tangan_code, tangan_desc FROM (SELECT '' AS tangan_code, '-- Pilih --' AS tangan_desc, 0 AS s
+        UNION ALL SELECT tangan_code, tangan_desc, 1 FROM ms_tangan_dominan) x ORDER BY s, tangan_code;
+CREATE VIEW v_order_company_list AS
+    SELECT o.order_id, o.order_date, c.nama_company, o.emp_needs_count,
+        (SELECT COUNT(*) FROM order_company_item i WHERE i.order_id = o.order_id) AS emp_count, o.comments
+    FROM order_company o INNER JOIN ms_company c ON c.company_id = o.company_id ORDER BY o.order_date DESC, o.order_id DESC;
+
+-- Student histories (months 1-12, years as numbers). Education rows have no screen of their own:
+-- a user enters them in the database (see README); the CVs read them.
+CREATE TABLE ms_keluarga (keluarga_code text PRIMARY KEY, keluarga_desc_indo text NOT NULL, keluarga_desc_japan text NOT NULL DEFAULT '');
+
+CREATE TABLE hst_belajar_jepang (
+    id bigserial PRIMARY KEY,
+    emp_id bigint NOT NULL REFERENCES emp_person (emp_id),
+    bulan_masuk int NOT NULL, tahun_masuk int NOT NULL,
+    bulan_keluar int NOT NULL, tahun_keluar int NOT NULL,
+    lama_belajar text NOT NULL DEFAULT ''
+);
+
+CREATE TABLE hst_keluarga (
+    id bigserial PRIMARY KEY,
+    emp_id bigint NOT NULL REFERENCES emp_person (emp_id),
+    nama text NOT NULL,
+    keluarga_code text NOT NULL REFERENCES ms_keluarga (keluarga_code),
+    usia int NOT NULL DEFAULT 0,
+    pekerjaan_jpn text NOT NULL DEFAULT '',
+    jenis_kerja_jpn text NOT NULL DEFAULT ''
+);
+
+CREATE TABLE hst_pekerjaan (
+    id bigserial PRIMARY KEY,
+    emp_id bigint NOT NULL REFERENCES emp_person (emp_id),
+    bulan_masuk int NOT NULL, tahun_masuk int NOT NULL,
+    bulan_keluar int NOT NULL, tahun_keluar int NOT NULL,
+    gaji_jpy int NOT NULL DEFAULT 0,
+    nama_perusahaan text NOT NULL DEFAULT '',
+    posisi_pekerjaan_jpn text NOT NULL DEFAULT ''
+);
+
+CREATE TABLE hst_pendidikan (
+    id bigserial PRIMARY KEY,
+    emp_id bigint NOT NULL REFERENCES emp_person (emp_id),
+    pddk_id int REFERENCES ms_pendidikan (pddk_id),
+    nama_sekolah text NOT NULL DEFAULT '',
+    jurusan_jpn text NOT NULL DEFAULT '',
+    bulan_masuk int NOT NULL, tahun_masuk int NOT NULL,
+    bulan_keluar int NOT NULL, tahun_keluar int NOT NULL
+);
+
+-- Pretest scores: one row per student and test (JPNG, GMBR, PJML, MATH, KTLT).
+CREATE TABLE pretest_nilai (
+    emp_id bigint NOT NULL REFERENCES emp_person (emp_id),
+    pretest_type_code text NOT NULL,
+    test_date date NOT NULL DEFAULT current_date,
+    jml_soal int NOT NULL DEFAULT 0,
+    jml_benar int NOT NULL DEFAULT 0,
+    jml_salah int NOT NULL DEFAULT 0,
+    nilai_presentase int NOT NULL DEFAULT 0,
+    PRIMARY KEY (emp_id, pretest_type_code)
+);
+
+-- Trainees: students registered for a year (tahun) and their plan to Japan.
+CREATE TABLE trainee (
+    id bigserial PRIMARY KEY,
+    emp_id bigint NOT NULL REFERENCES emp_person (emp_id),
+    tahun int NOT NULL,
+    tgl_seleksi date,
+    nama_kumiai text NOT NULL DEFAULT '',
+    perusahaan_penerima text NOT NULL DEFAULT '',
+    jenis_pekerjaan text NOT NULL DEFAULT '',
+    lama_kontrak_kerja int NOT NULL DEFAULT 0,
+    tgl_berangkat_plan date,
+    tgl_pddk_plan date,
+    tgl_pulang date,
+    keterangan text NOT NULL DEFAULT '',
+    create_at timestamp NOT NULL DEFAULT now(),
+    UNIQUE (emp_id, tahun)
+);
+
+-- The students that are not cancelled, for the lists (cek is the tick box of the grid).
+CREATE VIEW v_siswa_list AS
+    SELECT false AS cek, e.emp_id, e.emp_name, COALESCE(a.address_line, '') AS address_line,
+        to_char(e.create_date, 'DD/MM/YYYY') AS tgl_input, COALESCE(st.status_desc, '') AS status_desc,
+        COALESCE(a.no_hp, '') AS no_hp, COALESCE(l.nama_lpk, '') AS nama_lpk, e.birth_place,
+        to_char(e.dob, 'DD/MM/YYYY') AS dob,
+        date_part('year', age(e.dob)) || ' Thn ' || date_part('month', age(e.dob)) || ' Bln' AS umur,
+        e.sex, COALESCE(ag.agama_desc_indo, '') AS agama_desc_indo, COALESCE(p.pddk_desc_indo, '') AS pddk_desc_indo,
+        COALESCE((SELECT MAX(t.tahun) FROM trainee t WHERE t.emp_id = e.emp_id)::text, '') AS tahun_seleksi,
+        e.cancel_date, e.create_date::date AS create_date, date_part('year', age(e.dob)) AS umur_tahun, s.status_code
+    FROM emp_person e
+    LEFT JOIN emp_address a ON a.emp_id = e.emp_id
+    LEFT JOIN emp_summary s ON s.emp_id = e.emp_id
+    LEFT JOIN ms_status_siswa st ON st.status_code = s.status_code
+    LEFT JOIN ms_lpk l ON l.lpk_id = s.asal_lpk_id
+    LEFT JOIN ms_agama ag ON ag.agama_id = e.agama_id
+    LEFT JOIN ms_pendidikan p ON p.pddk_id = s.last_pddk_id
+    WHERE e.cancel_date IS NULL;

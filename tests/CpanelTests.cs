@@ -28,11 +28,6 @@ namespace Tests
             Assert.Equal(DialogResult.Cancel, f.DialogResult);
         }
 
-        static Action<Form> PickRole(string role)
-        {
-            return f => { Ui.Set(f, "txtFilter", role); Ui.Click(f, "btnPilih"); };
-        }
-
         [Fact]
         public void UserAccountsAddEditFilterDelete()
         {
@@ -52,7 +47,7 @@ namespace Tests
                 Ui.Msg("Data akan disimpan, Anda Yakin ?"),
                 Ui.Msg("Password harus sama !"),
                 dlg => { Ui.Set(dlg, "txtPwd2", "abc"); Ui.Get<CheckBox>(dlg, "chkAktif").Checked = true; Ui.Click(dlg, "btnLkRole"); },
-                PickRole("GUDANG"),
+                Ui.Pick("GUDANG"),
                 dlg => { Assert.Equal("GUDANG", Ui.Get<TextBox>(dlg, "txtRole").Text); Ui.Click(dlg, "tbSimpan"); },
                 Ui.Msg("Data akan disimpan, Anda Yakin ?"),
                 Ui.Msg("Data berhasil disimpan"));

@@ -55,6 +55,34 @@ namespace Tests
             return Convert.ToInt64(DbAccess.Scalar("INSERT INTO purchase_product (purchase_id, product_id, qty, unit_cost) VALUES (@1, @2, @3, @4) RETURNING purchase_product_id", id, productId, qty, cost));
         }
 
+        /// <summary>
+        /// A student saved through the service, with a photo of its own.
+        /// </summary>
+        public static long Student(string name, string dob = "2000-05-17")
+        {
+            var emp = new EmpPerson { NamaLengkap = name, Gender = "L", TglLahir = dob, BirthPlace = "SEMARANG", BirthPlaceJPN = "スマラン", StatusNikahId = 1, AgamaId = 1 };
+            emp.Address.AddressLine = "JL. PEMUDA 1"; emp.Address.City = "SEMARANG"; emp.Address.NoHp = "0812";
+            emp.Summary.LastPddkId = 3; emp.Summary.StatusEmpCode = "NEW"; emp.Summary.IsPengalamanKerja = "N"; emp.Summary.IsKeluarNegeri = "N";
+            emp.Fisik.GolDarah = "O"; emp.Fisik.PernahKriminal = "N"; emp.Fisik.KelemahanWarna = "N"; emp.Fisik.TanganDominanCode = "KA";
+            Assert(new ERPService.Service.EmpSetupDataService().EmployeeDataDasarSaveUpdate(emp));
+            DbAccess.Execute("UPDATE emp_fisik SET foto = @1 WHERE emp_id = @2", System.IO.File.ReadAllBytes(Photo()), emp.EmpId);
+            return emp.EmpId;
+        }
+
+        /// <summary>
+        /// A small JPEG file.
+        /// </summary>
+        public static string Photo()
+        {
+            string file = System.IO.Path.GetFullPath("foto-test.jpg");
+            using (var bmp = new System.Drawing.Bitmap(30, 40))
+            {
+                using (var g = System.Drawing.Graphics.FromImage(bmp)) g.Clear(System.Drawing.Color.SteelBlue);
+                bmp.Save(file, System.Drawing.Imaging.ImageFormat.Jpeg);
+            }
+            return file;
+        }
+
         public static void Assert(string result)
         {
             Xunit.Assert.Equal("", result);

@@ -128,6 +128,14 @@ namespace Tests
             };
         }
 
+        /// <summary>
+        /// A step that filters a DlgLookUp on the text and picks the first row left.
+        /// </summary>
+        public static Action<Form> Pick(string text)
+        {
+            return f => { Set(f, "txtFilter", text); Click(f, "btnPilih"); };
+        }
+
         public static string MessageText(Form f)
         {
             FieldInfo fi = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);

@@ -94,6 +94,7 @@ namespace ERPView.Master
             this.tbDelete.Size = new System.Drawing.Size(44, 35);
             this.tbDelete.Text = "Delete";
             this.tbDelete.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.tbDelete.Click += new System.EventHandler(this.tbDelete_Click);
             // 
             // toolStripLabel1
             // 

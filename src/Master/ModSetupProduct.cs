@@ -160,6 +160,27 @@ namespace ERPView.Master
 
         }
 
+        private void tbDelete_Click(object sender, EventArgs e)
+        {
+            if (gvData.CurrentRow == null)
+            {
+                MessageBox.Show("Pilih data Produk !", "Pesan", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            if (MessageBox.Show(string.Format("Produk : '{0}' akan dihapus, Anda Yakin ?", gvData.CurrentRow.Cells["product_name"].Value), "Konfirmasi", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.Cancel)
+                return;
+            productSrv = new ProductService();
+            string result = productSrv.ProductMasterDelete(ModUtils.GetFieldForInt(gvData.CurrentRow.Cells["product_id"].Value));
+            productSrv = null;
+            if (result != string.Empty)
+            {
+                MessageBox.Show(result, "Pesan", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            MessageBox.Show("Produk berhasil dihapus", "Pesan", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            LoadProduct();
+        }
+
         private void toolTxtFilter_TextChanged(object sender, EventArgs e)
         {
             try
