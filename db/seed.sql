@@ -14,6 +14,10 @@ INSERT INTO ms_menu (id, parent_id, caption, dll_name, module_name) VALUES
     (11, 10, 'Produk', 'ERPView', 'ERPView.Master.ModSetupProduct'),
     (12, 10, 'Biodata Siswa', 'ERPView', 'ERPView.Master.ModMasterEmpBiodata');
 INSERT INTO ms_menu (id, parent_id, caption, dll_name, module_name) VALUES
+    (40, 0, 'Siswa', '', ''),
+    (41, 40, 'Daftar Trainee', 'ERPView', 'ERPView.Trans.ModTraineeMonitor'),
+    (42, 40, 'Database Siswa', 'ERPView', 'ERPView.Report.ModDatabaseSiswaList');
+INSERT INTO ms_menu (id, parent_id, caption, dll_name, module_name) VALUES
     (30, 0, 'Laporan', '', ''),
     (31, 30, 'Kartu Stock', 'ERPView', 'ERPView.Report.ModRptKartuStock'),
     (32, 30, 'Barang Masuk-Keluar Bulanan', 'ERPView', 'ERPView.Report.ModRptKeluarMasukBarang');

@@ -34,6 +34,7 @@ namespace Tests
             var main = Ui.Login();
             var mod = Ui.Open<ERPView.Cpanel.ModUserLogin>(main, "User Login");
             var gv = Ui.Get<DataGridView>(mod, "gv");
+            int before = gv.Rows.Count;
             Ui.Modal(() => Ui.Click(mod, "btnAdd"),
                 dlg => Ui.Click(dlg, "tbSimpan"),
                 Ui.Msg("Data akan disimpan, Anda Yakin ?"),
@@ -51,7 +52,7 @@ namespace Tests
                 dlg => { Assert.Equal("GUDANG", Ui.Get<TextBox>(dlg, "txtRole").Text); Ui.Click(dlg, "tbSimpan"); },
                 Ui.Msg("Data akan disimpan, Anda Yakin ?"),
                 Ui.Msg("Data berhasil disimpan"));
-            Assert.Equal(2, gv.Rows.Count);
+            Assert.Equal(before + 1, gv.Rows.Count);
 
             Ui.Set(mod, "txtFilter", "Gudang S");
             Assert.Equal(1, gv.Rows.Count);
@@ -71,7 +72,7 @@ namespace Tests
             Ui.Modal(() => Ui.Click(mod, "btnDelete"),
                 Ui.Msg("User : 'gudang1' akan dihapus, Anda Yakin ?"),
                 Ui.Msg("User berhasil dihapus"));
-            Assert.Equal(1, gv.Rows.Count);
+            Assert.Equal(before, gv.Rows.Count);
             Ui.CloseAll();
         }
 

@@ -116,6 +116,11 @@ namespace ERPService.Service
             return msg;
         }
 
+        public DataTable LKPDataList()
+        {
+            return DbAccess.Query("SELECT lpk_id, nama_lpk FROM ms_lpk ORDER BY nama_lpk");
+        }
+
         private static object NullIfZero(int id)
         {
             return id == 0 ? null : (object)id;

@@ -117,6 +117,8 @@ namespace ERPView.Trans
             
             dvSiswa.Table = dtSiswa;
             gvData.DataSource = null;            
+            // The button columns of the last search go, so that those below land beside their data.
+            foreach (string col in new[] { "btn_tgl_seleksi", "btn_asal_lpk", "btn_tgl_rencana_berangkat" }) if (gvData.Columns.Contains(col)) gvData.Columns.Remove(col);
             gvData.DataSource = dvSiswa;         
 
             GridStyle.SetStyleGridCell(gvData, dtSiswa, fidArray);
