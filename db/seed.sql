@@ -16,7 +16,9 @@ INSERT INTO ms_menu (id, parent_id, caption, dll_name, module_name) VALUES
 INSERT INTO ms_menu (id, parent_id, caption, dll_name, module_name) VALUES
     (40, 0, 'Siswa', '', ''),
     (41, 40, 'Daftar Trainee', 'ERPView', 'ERPView.Trans.ModTraineeMonitor'),
-    (42, 40, 'Database Siswa', 'ERPView', 'ERPView.Report.ModDatabaseSiswaList');
+    (42, 40, 'Database Siswa', 'ERPView', 'ERPView.Report.ModDatabaseSiswaList'),
+    (43, 40, 'Nilai Pretest', 'ERPView', 'ERPView.Trans.ModNilaiPretest'),
+    (44, 40, 'Riwayat Siswa', 'ERPView', 'ERPView.Trans.ModSiswaHistory');
 INSERT INTO ms_menu (id, parent_id, caption, dll_name, module_name) VALUES
     (30, 0, 'Laporan', '', ''),
     (31, 30, 'Kartu Stock', 'ERPView', 'ERPView.Report.ModRptKartuStock'),

@@ -1,11 +1,14 @@
+using System;
 using System.Data;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace ControlLibs.Utils
 {
     /// <summary>
     /// Lays out a grid from rows of { column, caption, width }: the columns in that order, a width
-    /// of 0 hides the column, and columns not listed are hidden.
+    /// of 0 hides the column, and columns not listed are hidden. Names match whatever their case
+    /// (the column takes the name as listed).
     /// </summary>
     public static class GridStyle
     {
@@ -31,8 +34,10 @@ namespace ControlLibs.Utils
             int pos = 0;
             for (int i = 0; i < fidArray.GetLength(0); i++)
             {
-                DataGridViewColumn col = gv.Columns[fidArray[i, 0].ToString()];
+                string name = fidArray[i, 0].ToString();
+                DataGridViewColumn col = gv.Columns.Cast<DataGridViewColumn>().FirstOrDefault(c => string.Equals(c.Name, name, StringComparison.OrdinalIgnoreCase));
                 if (col == null) continue;
+                col.Name = name;
                 col.DisplayIndex = pos++;
                 col.HeaderText = fidArray[i, 1].ToString();
                 int width = (int)fidArray[i, 2];

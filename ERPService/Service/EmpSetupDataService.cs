@@ -116,6 +116,21 @@ namespace ERPService.Service
             return msg;
         }
 
+        /// <summary>
+        /// Stores the student's five scores, one row per test, replacing those stored before.
+        /// </summary>
+        public string PretestNilaiSaveUpdate(NilaiSiswa n)
+        {
+            return DbAccess.InTransaction((conn, trx) =>
+            {
+                foreach (PretestNilai p in n.nilai)
+                    DbAccess.Execute(conn, trx, @"INSERT INTO pretest_nilai (emp_id, pretest_type_code, test_date, jml_soal, jml_benar, jml_salah, nilai_presentase)
+                        VALUES (@1, @2, @3, @4, @5, @6, @7) ON CONFLICT (emp_id, pretest_type_code) DO UPDATE SET test_date = @3, jml_soal = @4,
+                        jml_benar = @5, jml_salah = @6, nilai_presentase = @7", n.empId, p.testTypeCode, n.testDate, p.jmlSoal, p.benar, p.salah, p.presentase);
+                return string.Empty;
+            });
+        }
+
         public DataTable LKPDataList()
         {
             return DbAccess.Query("SELECT lpk_id, nama_lpk FROM ms_lpk ORDER BY nama_lpk");

@@ -501,14 +501,19 @@ namespace ERPView.Trans
             pnFilter.Width = 0;
         }
 
+        // Under Mono the values set below raise CellValueChanged again even when they do not
+        // change, so the handler does its work once per edit.
+        private bool isCellChanging;
+
         private void gvData_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
-            
+            if (isCellChanging) { return; }
             if (gvData.DataSource == null) { return; }
             if (gvData.RowCount == 0) { return; }
             if (gvData.CurrentRow == null) { return; }
             if (gvData.CurrentRow.Cells == null) { return; }
 
+            isCellChanging = true;
             gvData.CurrentRow.Cells["is_edit"].Value = "Y";
 
             if (ModUtils.GetFieldForInt(gvData.CurrentRow.Cells["jpng_jml_soal"].Value) == 0
@@ -570,6 +575,7 @@ namespace ERPView.Trans
             {
                 gvData.CurrentRow.Cells["ktlt_presentase"].Value = ModUtils.GetFieldForNum(gvData.CurrentRow.Cells["ktlt_jml_benar"].Value) / ModUtils.GetFieldForNum(gvData.CurrentRow.Cells["ktlt_jml_soal"].Value) * 100;
             }
+            isCellChanging = false;
         }
 
         private void gvData_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)

@@ -93,6 +93,21 @@ namespace ERPView.Trans
             txtAgeAkhir.Enabled = false;
             txtAgeAwal.Value = 20;
             txtAgeAkhir.Value = 35;
+            UIHelper.SetComboData(cmbStatusSiswa, "v_status_siswa_sort");
+            cmbStatusSiswa.ValueMember = "status_code";
+            cmbStatusSiswa.DisplayMember = "status_desc";
+        }
+
+        private void chkTglInput_CheckedChanged(object sender, EventArgs e)
+        {
+            dtpInputAwal.Enabled = chkTglInput.Checked;
+            dtpInputAkhir.Enabled = chkTglInput.Checked;
+        }
+
+        private void chkUsia_CheckedChanged(object sender, EventArgs e)
+        {
+            txtAgeAwal.Enabled = chkUsia.Checked;
+            txtAgeAkhir.Enabled = chkUsia.Checked;
         }
 
         private void tbFilter_Click(object sender, EventArgs e)
@@ -403,6 +418,7 @@ namespace ERPView.Trans
             this.chkUsia.TabIndex = 9;
             this.chkUsia.Text = "Usia (Tahun) :";
             this.chkUsia.UseVisualStyleBackColor = true;
+            this.chkUsia.CheckedChanged += new EventHandler(this.chkUsia_CheckedChanged);
             // 
             // label2
             // 
@@ -440,6 +456,7 @@ namespace ERPView.Trans
             this.chkTglInput.TabIndex = 5;
             this.chkTglInput.Text = "Tgl Input :";
             this.chkTglInput.UseVisualStyleBackColor = true;
+            this.chkTglInput.CheckedChanged += new EventHandler(this.chkTglInput_CheckedChanged);
             // 
             // pnFlowFilter
             // 
@@ -527,6 +544,7 @@ namespace ERPView.Trans
             this.tbRefresh.Size = new System.Drawing.Size(50, 35);
             this.tbRefresh.Text = "Refresh";
             this.tbRefresh.TextImageRelation = TextImageRelation.ImageAboveText;
+            this.tbRefresh.Click += new EventHandler(this.btnCari_Click);
             // 
             // toolStripSeparator4
             // 
