@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # ERPView: bash run.sh test   builds and runs the tests (database erpview_test, made new each run)
 #          bash run.sh start  builds and starts the program (database erpview, kept between runs)
-# Installs mono and xvfb when missing and starts PostgreSQL on localhost:5432 (data in /tmp/erpview-pg).
+# Installs mono, xvfb and cups when missing, adds the print queue and starts PostgreSQL on localhost:5432 (data in /tmp/erpview-pg).
 set -euo pipefail
 cd "$(dirname "$0")"
 ROOT=$(pwd)
@@ -12,9 +12,16 @@ as_root() { if [ "$(id -u)" = 0 ]; then "$@"; else sudo "$@"; fi; }
 as_pg() { if [ "$(id -u)" = 0 ]; then runuser -u postgres -- "$@"; else "$@"; fi; }
 
 tools() {
-  if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null || ! command -v xauth >/dev/null; then
+  if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null || ! command -v xauth >/dev/null || ! command -v cupsd >/dev/null; then
     as_root apt-get update -qq
-    DEBIAN_FRONTEND=noninteractive as_root apt-get install -y -qq mono-complete xvfb xauth >/dev/null
+    DEBIAN_FRONTEND=noninteractive as_root apt-get install -y -qq mono-complete xvfb xauth cups-daemon cups-client >/dev/null
+  fi
+  # Mono prints only where CUPS has a queue: "Cetak" discards what it gets (the Crystal stand-in
+  # writes the print-outs to cetak/).
+  if ! lpstat -p Cetak >/dev/null 2>&1; then
+    pgrep -x cupsd >/dev/null || as_root cupsd
+    for _ in 1 2 3 4 5; do lpstat -r >/dev/null 2>&1 && break; sleep 1; done
+    as_root lpadmin -p Cetak -E -v file:///dev/null
   fi
 }
 

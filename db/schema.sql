@@ -126,6 +126,88 @@ CREATE TABLE sale_product_log (
     create_at timestamp NOT NULL DEFAULT now()
 );
 
+-- The invoice of a sale: charge_amount = total_price - discount - total_retur, invoice_balance =
+-- charge_amount - total_paid; settlement_date is the day the balance reached 0.
+CREATE TABLE invoice (
+    invoice_id bigserial PRIMARY KEY,
+    sale_id bigint NOT NULL UNIQUE REFERENCES sales (sale_id),
+    invoice_no text NOT NULL UNIQUE,
+    invoice_date date NOT NULL,
+    due_date date NOT NULL,
+    salesman_id int REFERENCES ms_salesman (salesman_id),
+    total_price numeric(18, 2) NOT NULL DEFAULT 0,
+    discount numeric(18, 2) NOT NULL DEFAULT 0,
+    total_retur numeric(18, 2) NOT NULL DEFAULT 0,
+    charge_amount numeric(18, 2) NOT NULL DEFAULT 0,
+    total_paid numeric(18, 2) NOT NULL DEFAULT 0,
+    invoice_balance numeric(18, 2) NOT NULL DEFAULT 0,
+    settlement_date date,
+    create_by int,
+    create_at timestamp NOT NULL DEFAULT now()
+);
+
+-- Each change of an invoice (new, discount, salesman, customer, due date, return).
+CREATE TABLE invoice_log (
+    invoice_log_id bigserial PRIMARY KEY,
+    invoice_id bigint NOT NULL REFERENCES invoice (invoice_id),
+    log_type text NOT NULL,
+    remarks text NOT NULL DEFAULT '',
+    create_by int,
+    create_at timestamp NOT NULL DEFAULT now()
+);
+
+CREATE TABLE invoice_print_log (
+    print_log_id bigserial PRIMARY KEY,
+    invoice_id bigint NOT NULL REFERENCES invoice (invoice_id),
+    print_by int,
+    remarks text NOT NULL DEFAULT '',
+    create_at timestamp NOT NULL DEFAULT now()
+);
+
+CREATE TABLE shipment (
+    shipment_id bigserial PRIMARY KEY,
+    sale_id bigint NOT NULL UNIQUE REFERENCES sales (sale_id),
+    shipment_date date NOT NULL,
+    vehicle_desc text NOT NULL DEFAULT '',
+    vehicle_nopol text NOT NULL DEFAULT '',
+    driver_name text NOT NULL DEFAULT '',
+    driver_contact_no text NOT NULL DEFAULT '',
+    create_by int,
+    create_at timestamp NOT NULL DEFAULT now()
+);
+
+-- Payments. pay_method_code '' is the "nothing chosen" row; SALDO pays from the customer's
+-- balance. pay_group MX is a payment of an invoice, RP a refund of an overpayment to the balance.
+CREATE TABLE payment_method (
+    pay_method_code text PRIMARY KEY,
+    pay_method_desc text NOT NULL,
+    sort_no int NOT NULL DEFAULT 0
+);
+
+CREATE TABLE payment (
+    payment_id bigserial PRIMARY KEY,
+    payment_no text NOT NULL UNIQUE,
+    customer_id int NOT NULL REFERENCES ms_customer (customer_id),
+    pay_date date NOT NULL,
+    pay_group text NOT NULL,
+    pay_method_code text NOT NULL REFERENCES payment_method (pay_method_code),
+    amount numeric(18, 2) NOT NULL,
+    remarks text NOT NULL DEFAULT '',
+    nama_pembayar text NOT NULL DEFAULT '',
+    create_by int,
+    create_at timestamp NOT NULL DEFAULT now(),
+    cancel_date timestamp,
+    cancel_by int,
+    cancel_remarks text
+);
+
+CREATE TABLE payment_invoice (
+    payment_id bigint NOT NULL REFERENCES payment (payment_id),
+    invoice_id bigint NOT NULL REFERENCES invoice (invoice_id),
+    amount numeric(18, 2) NOT NULL,
+    PRIMARY KEY (payment_id, invoice_id)
+);
+
 -- Purchases
 CREATE TABLE purchase (
     purchase_id bigserial PRIMARY KEY,
@@ -144,6 +226,14 @@ CREATE TABLE purchase_product (
     product_id int NOT NULL REFERENCES ms_product (product_id),
     qty numeric(18, 2) NOT NULL,
     unit_cost numeric(18, 2) NOT NULL
+);
+
+-- Changes recorded for audit; content_log holds the JSON of the change (CHSPL: supplier change).
+CREATE TABLE audit_log (
+    audit_log_id bigserial PRIMARY KEY,
+    log_type_code text NOT NULL,
+    content_log text NOT NULL,
+    create_at timestamp NOT NULL DEFAULT now()
 );
 
 -- Returns: retur_type_code JUAL (trans_ref_id is a sale) or BELI (a purchase).

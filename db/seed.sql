@@ -14,6 +14,12 @@ INSERT INTO ms_menu (id, parent_id, caption, dll_name, module_name) VALUES
     (11, 10, 'Produk', 'ERPView', 'ERPView.Master.ModSetupProduct'),
     (12, 10, 'Biodata Siswa', 'ERPView', 'ERPView.Master.ModMasterEmpBiodata');
 INSERT INTO ms_menu (id, parent_id, caption, dll_name, module_name) VALUES
+    (20, 0, 'Transaksi', '', ''),
+    (21, 20, 'Penjualan', 'ERPView', 'ERPView.Trans.ModProductSale'),
+    (22, 20, 'Pembelian', 'ERPView', 'ERPView.Trans.ModPurchase'),
+    (23, 20, 'Retur penjualan', 'ERPView', 'ERPView.Trans.ModReturBarang'),
+    (24, 20, 'Retur Pembelian', 'ERPView', 'ERPView.Trans.ModReturBarang');
+INSERT INTO ms_menu (id, parent_id, caption, dll_name, module_name) VALUES
     (40, 0, 'Siswa', '', ''),
     (41, 40, 'Daftar Trainee', 'ERPView', 'ERPView.Trans.ModTraineeMonitor'),
     (42, 40, 'Database Siswa', 'ERPView', 'ERPView.Report.ModDatabaseSiswaList'),
@@ -25,7 +31,11 @@ INSERT INTO ms_menu (id, parent_id, caption, dll_name, module_name) VALUES
     (32, 30, 'Barang Masuk-Keluar Bulanan', 'ERPView', 'ERPView.Report.ModRptKeluarMasukBarang');
 SELECT setval('ms_menu_id_seq', 1000);
 
-INSERT INTO cstore (param_code, param_value) VALUES ('CABANG_NAME', 'SEMARANG'), ('CABANG_CLIENT_ID', 'landalor_smg');
+INSERT INTO cstore (param_code, param_value) VALUES ('CABANG_NAME', 'SEMARANG'), ('CABANG_CLIENT_ID', 'landalor_smg'),
+    ('HEADER_ALAMAT', 'JL. PANDANARAN 12, SEMARANG'), ('BANK_ACCOUNT_NO', 'BCA 123-456-7890'),
+    ('BANK_ACCOUNT_OWNER', 'a/n PT JALRINIX'), ('ADM_GUDANG', 'ADMIN GUDANG');
+INSERT INTO payment_method (pay_method_code, pay_method_desc, sort_no) VALUES
+    ('', '-- Pilih --', 0), ('TUNAI', 'TUNAI', 1), ('TRANSFER', 'TRANSFER BANK', 2), ('GIRO', 'GIRO', 3), ('SALDO', 'SALDO PELANGGAN', 4);
 
 INSERT INTO ms_gudang (gudang_code, gudang_name) VALUES ('', '-- Pilih Gudang --'), ('GST', 'GUDANG UTAMA');
 INSERT INTO ms_product_type (product_type_code, product_type_desc) VALUES ('BRG', 'BARANG'), ('JSA', 'JASA');

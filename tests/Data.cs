@@ -28,6 +28,24 @@ namespace Tests
             return Convert.ToInt32(DbAccess.Scalar("INSERT INTO ms_customer (customer_code, customer_name, address) VALUES (@1, @2, 'JL. MERAK 1') RETURNING customer_id", Unique("C"), name));
         }
 
+        public static int Salesman(string name)
+        {
+            return Convert.ToInt32(DbAccess.Scalar("INSERT INTO ms_salesman (salesman_code, salesman_name) VALUES (@1, @2) RETURNING salesman_id", Unique("S"), name));
+        }
+
+        /// <summary>
+        /// A sale saved through the service; returns it with its ids and number.
+        /// </summary>
+        public static SaleMaster Sale(int customer, int salesman, params (int product, int qty, decimal price)[] lines)
+        {
+            var s = new SaleMaster { CustomerId = customer, SalesmanId = salesman, SaleDate = DateTime.Today.ToString("yyyy-MM-dd"), DueDays = 30, CreateBy = 1,
+                ItemList = new System.Collections.Generic.List<SaleItem>() };
+            foreach (var l in lines) s.ItemList.Add(new SaleItem { ProductId = l.product, Qty = l.qty, UnitPrice = l.price });
+            var r = new ERPService.Service.SaleService().SaleAdd(s);
+            Assert(r.RetMsg);
+            return s;
+        }
+
         public static int Supplier(string name)
         {
             return Convert.ToInt32(DbAccess.Scalar("INSERT INTO ms_supplier (supplier_name) VALUES (@1) RETURNING supplier_id", name));

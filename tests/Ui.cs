@@ -136,6 +136,26 @@ namespace Tests
             return f => { Set(f, "txtFilter", text); Click(f, "btnPilih"); };
         }
 
+        /// <summary>
+        /// A step that types the text into an input box and presses OK.
+        /// </summary>
+        public static Action<Form> Input(string text)
+        {
+            return f =>
+            {
+                f.Controls.OfType<TextBox>().Single().Text = text;
+                f.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+            };
+        }
+
+        /// <summary>
+        /// A step that answers the print dialog with OK.
+        /// </summary>
+        public static Action<Form> Print()
+        {
+            return f => f.DialogResult = DialogResult.OK;
+        }
+
         public static string MessageText(Form f)
         {
             FieldInfo fi = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);

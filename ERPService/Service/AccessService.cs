@@ -104,6 +104,18 @@ namespace ERPService.Service
             return DbAccess.InTransaction((conn, trx) => { DbAccess.Execute(conn, trx, sql, args); return string.Empty; });
         }
 
+        /// <summary>
+        /// The company's header for the prints: alamat, bank_account_no, bank_account_owner,
+        /// adm_gudang (from cstore).
+        /// </summary>
+        public DataTable GetHeaderReport()
+        {
+            return DbAccess.Query(@"SELECT MAX(CASE param_code WHEN 'HEADER_ALAMAT' THEN param_value END) AS alamat,
+                MAX(CASE param_code WHEN 'BANK_ACCOUNT_NO' THEN param_value END) AS bank_account_no,
+                MAX(CASE param_code WHEN 'BANK_ACCOUNT_OWNER' THEN param_value END) AS bank_account_owner,
+                MAX(CASE param_code WHEN 'ADM_GUDANG' THEN param_value END) AS adm_gudang FROM cstore");
+        }
+
         public object CstoreValueByParamCode(string code)
         {
             return DbAccess.Scalar("SELECT param_value FROM cstore WHERE param_code = @1", code);

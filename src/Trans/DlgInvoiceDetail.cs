@@ -294,7 +294,7 @@ namespace ERPView.Trans
                     return;
                 }
 
-                MessageBox.Show("Data salesman berhasil diupdate", "Pesan", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                MessageBox.Show("Data customer berhasil diupdate", "Pesan", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 // The refetch brings a new custData, so the customer box shows the new customer
                 // through invData rather than saleData.
                 LoadHeaderInfo();

@@ -116,7 +116,6 @@ namespace ERPView.Trans
             //Data Pembayaran
             _pay.PaymentId = ModUtils.GetFieldForLong(gvData.CurrentRow.Cells["payment_id"].Value);
             _pay.InvoiceId = invData.InvoiceId;
-            _pay.Remarks = "";
             _pay.CreateBy = SessionInfo.user.Id;
 
             this.Cursor = Cursors.AppStarting;
