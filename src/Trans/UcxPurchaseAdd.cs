@@ -270,15 +270,21 @@ namespace ERPView.Trans
             CalculationTotal();
         }
 
+        // Under Mono the sub total set below raises CellValueChanged again even when it does not
+        // change, so the handler does its work once per edit.
+        private bool isCellChanging;
+
         private void gvData_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
             // Nothing to recompute while the table has no rows.
-            if (dtTemp.Rows.Count == 0) return;
+            if (isCellChanging || dtTemp.Rows.Count == 0) return;
+            isCellChanging = true;
             // Recomputes the edited row's sub total, rounded to a whole number with
             // round-half-to-even: qty 2 × unit cost 1250.25 = 2500.5 gives 2500, and 3 × 1250.5 =
             // 3751.5 gives 3752.
             gvData.CurrentRow.Cells["sub_total"].Value = Math.Round((Decimal)gvData.CurrentRow.Cells["unit_cost"].Value * (Decimal)gvData.CurrentRow.Cells["qty"].Value);
             CalculationTotal();
+            isCellChanging = false;
         }
 
         private string ValidateForm()
