@@ -68,16 +68,6 @@ namespace ERPService
         }
 
         /// <summary>
-        /// The next document number: the prefix and a 4-digit sequence of the numbers that
-        /// start with it, e.g. INV26120001.
-        /// </summary>
-        public static string NextNo(NpgsqlConnection conn, NpgsqlTransaction trx, string table, string column, string prefix)
-        {
-            long n = Convert.ToInt64(Scalar(conn, trx, string.Format("SELECT COUNT(*) FROM {0} WHERE {1} LIKE @1", table, column), prefix + "%"));
-            return prefix + (n + 1).ToString("0000");
-        }
-
-        /// <summary>
         /// Runs the work in one transaction: committed when it returns "", rolled back when it
         /// returns a message or throws (the exception's message is returned).
         /// </summary>

@@ -28,7 +28,10 @@ INSERT INTO ms_menu (id, parent_id, caption, dll_name, module_name) VALUES
 INSERT INTO ms_menu (id, parent_id, caption, dll_name, module_name) VALUES
     (30, 0, 'Laporan', '', ''),
     (31, 30, 'Kartu Stock', 'ERPView', 'ERPView.Report.ModRptKartuStock'),
-    (32, 30, 'Barang Masuk-Keluar Bulanan', 'ERPView', 'ERPView.Report.ModRptKeluarMasukBarang');
+    (32, 30, 'Barang Masuk-Keluar Bulanan', 'ERPView', 'ERPView.Report.ModRptKeluarMasukBarang'),
+    (33, 30, 'Piutang Dagang Bulanan', 'ERPView', 'ERPView.Report.ModRptPiutangDagangBulanan'),
+    (34, 30, 'Collector Piutang', 'ERPView', 'ERPView.Report.ModRptCollectorPiutangDagang'),
+    (35, 30, 'Penjualan Barang', 'ERPView', 'ERPView.Report.ModRptPenjualanBarang');
 SELECT setval('ms_menu_id_seq', 1000);
 
 INSERT INTO cstore (param_code, param_value) VALUES ('CABANG_NAME', 'SEMARANG'), ('CABANG_CLIENT_ID', 'landalor_smg'),

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using ERPService.Entity;
+using ERPService.Helper;
 using Npgsql;
 
 namespace ERPService.Service
@@ -46,7 +47,7 @@ namespace ERPService.Service
 
         private static string Add(NpgsqlConnection conn, NpgsqlTransaction trx, Payment p)
         {
-            string no = DbAccess.NextNo(conn, trx, "payment", "payment_no", "PAY" + DateTime.Parse(p.PayDate).ToString("yyMMdd"));
+            string no = DocNumber.Next(conn, trx, "payment", "payment_no", "PAY" + DateTime.Parse(p.PayDate).ToString("yyMMdd"));
             long id = (long)DbAccess.Scalar(conn, trx, @"INSERT INTO payment (payment_no, customer_id, pay_date, pay_group, pay_method_code, amount, remarks, nama_pembayar, create_by)
                 VALUES (@1, @2, @3, @4, @5, @6, @7, @8, @9) RETURNING payment_id",
                 no, p.CustomerId, p.PayDate, p.PayGroup, p.PayMethodTypeCode, p.Amount, p.Remarks ?? "", p.NamaPembayar ?? "", p.CreateBy);

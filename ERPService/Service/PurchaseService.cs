@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using ERPService.Entity;
+using ERPService.Helper;
 using ERPService.Model;
 
 namespace ERPService.Service
@@ -34,7 +35,7 @@ namespace ERPService.Service
         {
             string msg = DbAccess.InTransaction((conn, trx) =>
             {
-                m.PurchaseNo = DbAccess.NextNo(conn, trx, "purchase", "purchase_no", "PB" + DateTime.Parse(m.PurchaseDate).ToString("yyMM"));
+                m.PurchaseNo = DocNumber.Next(conn, trx, "purchase", "purchase_no", "PB" + DateTime.Parse(m.PurchaseDate).ToString("yyMM"));
                 m.PurchaseId = (long)DbAccess.Scalar(conn, trx, @"INSERT INTO purchase (purchase_no, purchase_date, supplier_id, total_items_cost, kurir_cost, create_by)
                     VALUES (@1, @2, @3, @4, @5, @6) RETURNING purchase_id", m.PurchaseNo, m.PurchaseDate, m.SupplierId, m.TotalItemsCost, m.KurirCost, m.CreateBy);
                 foreach (TransMutasi t in m.ItemList)

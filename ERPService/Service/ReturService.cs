@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Linq;
 using ERPService.Entity;
+using ERPService.Helper;
 using ERPService.Model;
 
 namespace ERPService.Service
@@ -68,7 +69,7 @@ namespace ERPService.Service
                         return string.Format("Qty retur {0} melebihi sisa yang bisa diretur !", s == null ? i.ProductId.ToString() : s["product_name"]);
                 }
                 bool jual = m.ReturTypeCode == "JUAL";
-                m.ReturNo = DbAccess.NextNo(conn, trx, "retur_master", "retur_no", (jual ? "RJ" : "RB") + DateTime.Parse(m.ReturDate).ToString("yyMM"));
+                m.ReturNo = DocNumber.Next(conn, trx, "retur_master", "retur_no", (jual ? "RJ" : "RB") + DateTime.Parse(m.ReturDate).ToString("yyMM"));
                 m.ReturId = (long)DbAccess.Scalar(conn, trx, @"INSERT INTO retur_master (retur_no, retur_type_code, trans_ref_id, retur_date, remarks, create_by)
                     VALUES (@1, @2, @3, @4, @5, @6) RETURNING retur_id", m.ReturNo, m.ReturTypeCode, m.TransRefId, m.ReturDate, m.Remarks ?? "", m.CreateBy);
                 foreach (SaleItem i in m.ItemList.Where(x => x.Qty > 0))

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Linq;
 using ERPService.Entity;
+using ERPService.Helper;
 using ERPService.Model;
 using Npgsql;
 
@@ -37,7 +38,7 @@ namespace ERPService.Service
         {
             string msg = DbAccess.InTransaction((conn, trx) =>
             {
-                s.SaleCode = DbAccess.NextNo(conn, trx, "sales", "sale_no", "INV" + DateTime.Parse(s.SaleDate).ToString("yyMM"));
+                s.SaleCode = DocNumber.Next(conn, trx, "sales", "sale_no", "INV" + DateTime.Parse(s.SaleDate).ToString("yyMM"));
                 s.TotalPrice = s.ItemList.Sum(i => i.Qty * i.UnitPrice);
                 s.SaleId = (long)DbAccess.Scalar(conn, trx, "INSERT INTO sales (sale_no, sale_date, customer_id, total_price, create_by) VALUES (@1, @2, @3, @4, @5) RETURNING sale_id",
                     s.SaleCode, s.SaleDate, s.CustomerId, s.TotalPrice, s.CreateBy);

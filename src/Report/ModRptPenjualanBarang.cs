@@ -138,9 +138,9 @@ namespace ERPView.Report
             if (d.ShowDialog() == DialogResult.OK)
             {
                 // Tag and Text are always set or cleared together. btnView_Click relies on a
-                // non-empty Text meaning Tag holds the salesman code. txtSalesman is read-only, so
+                // non-empty Text meaning Tag holds the salesman id. txtSalesman is read-only, so
                 // only this method changes them.
-                txtSalesman.Tag = d.ReturnRow["salesman_code"].ToString();
+                txtSalesman.Tag = d.ReturnRow["salesman_id"].ToString();
                 txtSalesman.Text = d.ReturnRow["salesman_name"].ToString();
             }
             else
@@ -300,8 +300,8 @@ namespace ERPView.Report
             Cursor = Cursors.AppStarting;
 
             System.Text.StringBuilder strWhere = new System.Text.StringBuilder();
-            // Text being non-empty is the sign that a salesman was chosen. The code value itself
-            // comes from Tag.
+            // Text being non-empty is the sign that a salesman was chosen. The id itself comes
+            // from Tag.
             if (txtSalesman.Text.Trim() != string.Empty)
             {
                 strWhere.Append($" AND inv.salesman_id = {txtSalesman.Tag.ToString()}");
@@ -352,6 +352,19 @@ namespace ERPView.Report
             d.rpt.Dispose();
             d.rpt = null;
             d = null;
+        }
+
+        private void txtFilter_TextChanged(object sender, EventArgs e)
+        {
+            if (dtReportJual == null) return;
+            try
+            {
+                string s = txtFilter.Text.Trim().Replace("'", "''");
+                dvReportJual.RowFilter = string.Format("product_sku LIKE '%{0}%' OR product_name LIKE '%{0}%'", s);
+                dvReportRetur.RowFilter = dvReportJual.RowFilter;
+                dvReportDiskon.RowFilter = string.Format("invoice_no LIKE '%{0}%'", s);
+            }
+            catch (Exception) { }
         }
 
         private void btnExpToExcel_Click(object sender, EventArgs e)
@@ -640,6 +653,7 @@ namespace ERPView.Report
             this.txtFilter.Name = "txtFilter";
             this.txtFilter.Size = new System.Drawing.Size(271, 22);
             this.txtFilter.TabIndex = 12;
+            this.txtFilter.TextChanged += new System.EventHandler(this.txtFilter_TextChanged);
             // 
             // btnCetak
             // 

@@ -226,11 +226,11 @@ namespace ERPView.Report
             // number style.
             exApp.get_Range(exApp.Cells[r - dtReport.Rows.Count, 6], exApp.Cells[r, 6]).Style = "Comma [0]";
 
-            exApp.Cells[r, 9] = ModUtils.GetFieldForNum(dtReport.Compute("SUM(pelunasan_amount)", string.Empty));
-            exApp.get_Range(exApp.Cells[r - dtReport.Rows.Count, 9], exApp.Cells[r, 9]).Style = "Comma [0]";
+            exApp.Cells[r, 10] = ModUtils.GetFieldForNum(dtReport.Compute("SUM(pelunasan_amount)", string.Empty));
+            exApp.get_Range(exApp.Cells[r - dtReport.Rows.Count, 10], exApp.Cells[r, 10]).Style = "Comma [0]";
             
-            exApp.Cells[r, 11] = ModUtils.GetFieldForNum(dtReport.Compute("SUM(saldo)", string.Empty));
-            exApp.get_Range(exApp.Cells[r - dtReport.Rows.Count, 11], exApp.Cells[r, 11]).Style = "Comma [0]";
+            exApp.Cells[r, 12] = ModUtils.GetFieldForNum(dtReport.Compute("SUM(saldo)", string.Empty));
+            exApp.get_Range(exApp.Cells[r - dtReport.Rows.Count, 12], exApp.Cells[r, 12]).Style = "Comma [0]";
 
             // The workbook is shown but not saved, so the user takes over the Excel instance from
             // here.

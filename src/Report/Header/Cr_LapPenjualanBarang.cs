@@ -1,0 +1,82 @@
+namespace ERPView.Report.Header
+{
+    using CrystalDecisions.CrystalReports.Engine;
+    using CrystalDecisions.Shared;
+    using System.ComponentModel;
+
+    /// <summary>
+    /// Sales per product: the rows of the sales report with the branch, salesman and period.
+    /// </summary>
+    public class Cr_LapPenjualanBarang : ReportClass
+    {
+        public Cr_LapPenjualanBarang()
+        {
+        }
+
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public IParameterField Parameter_NAMA_CABANG
+        {
+            get { return base.DataDefinition.ParameterFields[0]; }
+        }
+
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public IParameterField Parameter_SALESMAN
+        {
+            get { return base.DataDefinition.ParameterFields[1]; }
+        }
+
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public IParameterField Parameter_PERIODE
+        {
+            get { return base.DataDefinition.ParameterFields[2]; }
+        }
+
+        public override string FullResourceName
+        {
+            get { return "ERPView.Report.Header.Cr_LapPenjualanBarang.rpt"; }
+            set { }
+        }
+
+        public override bool NewGenerator
+        {
+            get { return true; }
+            set { }
+        }
+
+        public override string ResourceName
+        {
+            get { return "Cr_LapPenjualanBarang.rpt"; }
+            set { }
+        }
+
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public Section Section1
+        {
+            get { return base.ReportDefinition.Sections[0]; }
+        }
+
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public Section Section2
+        {
+            get { return base.ReportDefinition.Sections[1]; }
+        }
+
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public Section Section3
+        {
+            get { return base.ReportDefinition.Sections[2]; }
+        }
+
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public Section Section4
+        {
+            get { return base.ReportDefinition.Sections[3]; }
+        }
+
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public Section Section5
+        {
+            get { return base.ReportDefinition.Sections[4]; }
+        }
+    }
+}
