@@ -70,7 +70,12 @@ case "${1:-}" in
   start)
     tools; postgres_up; database erpview
     dotnet build src/ERPView.csproj -nologo -v q -clp:ErrorsOnly
+    dotnet build stubs/HeadOfficeApi/HeadOfficeApi.csproj -nologo -v q -clp:ErrorsOnly
     cd src/bin/Debug/net48
+    # The head office API replacement (stubs/HeadOfficeApi) runs beside the program.
+    mono "$ROOT/stubs/HeadOfficeApi/bin/Debug/net48/HeadOfficeApi.exe" http://localhost:8085/ headoffice &
+    api=$!
+    trap 'kill $api 2>/dev/null' EXIT
     if [ -n "${DISPLAY:-}" ]; then mono ERPView.exe; else xvfb-run -a mono ERPView.exe; fi
     ;;
   *)

@@ -478,3 +478,14 @@ CREATE VIEW v_siswa_list AS
     LEFT JOIN ms_agama ag ON ag.agama_id = e.agama_id
     LEFT JOIN ms_pendidikan p ON p.pddk_id = s.last_pddk_id
     WHERE e.cancel_date IS NULL;
+
+-- Expenses (rows a user enters, see README), read by the profit and loss.
+CREATE TABLE kas_keluar_type (kas_keluar_type_id serial PRIMARY KEY, description text NOT NULL);
+CREATE TABLE transaction_kas_keluar (
+    kas_keluar_id bigserial PRIMARY KEY,
+    kas_keluar_type_id int NOT NULL REFERENCES kas_keluar_type (kas_keluar_type_id),
+    trans_date date NOT NULL,
+    amount numeric(18, 2) NOT NULL,
+    remarks text NOT NULL DEFAULT '',
+    cancel_date timestamp
+);

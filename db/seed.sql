@@ -18,7 +18,8 @@ INSERT INTO ms_menu (id, parent_id, caption, dll_name, module_name) VALUES
     (21, 20, 'Penjualan', 'ERPView', 'ERPView.Trans.ModProductSale'),
     (22, 20, 'Pembelian', 'ERPView', 'ERPView.Trans.ModPurchase'),
     (23, 20, 'Retur penjualan', 'ERPView', 'ERPView.Trans.ModReturBarang'),
-    (24, 20, 'Retur Pembelian', 'ERPView', 'ERPView.Trans.ModReturBarang');
+    (24, 20, 'Retur Pembelian', 'ERPView', 'ERPView.Trans.ModReturBarang'),
+    (25, 20, 'Posting Invoice', 'ERPView', 'ERPView.Trans.ModPostInvoice');
 INSERT INTO ms_menu (id, parent_id, caption, dll_name, module_name) VALUES
     (40, 0, 'Siswa', '', ''),
     (41, 40, 'Daftar Trainee', 'ERPView', 'ERPView.Trans.ModTraineeMonitor'),
@@ -31,7 +32,8 @@ INSERT INTO ms_menu (id, parent_id, caption, dll_name, module_name) VALUES
     (32, 30, 'Barang Masuk-Keluar Bulanan', 'ERPView', 'ERPView.Report.ModRptKeluarMasukBarang'),
     (33, 30, 'Piutang Dagang Bulanan', 'ERPView', 'ERPView.Report.ModRptPiutangDagangBulanan'),
     (34, 30, 'Collector Piutang', 'ERPView', 'ERPView.Report.ModRptCollectorPiutangDagang'),
-    (35, 30, 'Penjualan Barang', 'ERPView', 'ERPView.Report.ModRptPenjualanBarang');
+    (35, 30, 'Penjualan Barang', 'ERPView', 'ERPView.Report.ModRptPenjualanBarang'),
+    (36, 30, 'Laba Rugi', 'ERPView', 'ERPView.Report.ModRptLabaRugi');
 SELECT setval('ms_menu_id_seq', 1000);
 
 INSERT INTO cstore (param_code, param_value) VALUES ('CABANG_NAME', 'SEMARANG'), ('CABANG_CLIENT_ID', 'landalor_smg'),

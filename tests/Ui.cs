@@ -104,7 +104,12 @@ namespace Tests
                 }));
             };
             timer.Start();
-            try { start(); }
+            try
+            {
+                start();
+                // Steps may still be owed to forms that work started in the background shows.
+                while (pending.Count > 0 && error == null && DateTime.Now < deadline) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+            }
             finally
             {
                 timer.Stop();

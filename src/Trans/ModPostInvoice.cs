@@ -23,7 +23,7 @@ namespace ERPView.Trans
         /// <summary>
         /// Every endpoint below is formed by appending a path to this base.
         /// </summary>
-        private const string URL_BASE = "http://webapi.example";
+        private static readonly string URL_BASE = System.Configuration.ConfigurationManager.AppSettings["URL_BASE"] ?? "http://webapi.example";
 
         #region Field Labels
 
@@ -219,13 +219,13 @@ namespace ERPView.Trans
                     MessageBox.Show(_obj.result, "pesan", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 } 
-
-                var qry = new { activity_id = ActivityId };
-
-                _response = lib.PostInvoice(URL_BASE + "/invoice/api/post_activity_finish", JsonConvert.SerializeObject(qry));
-                obj = JsonConvert.DeserializeObject<ResponseData>(_response);
-
             }
+
+            // The activity is finished once, after the last invoice, as the button path does.
+            var qry = new { activity_id = ActivityId };
+
+            _response = lib.PostInvoice(URL_BASE + "/invoice/api/post_activity_finish", JsonConvert.SerializeObject(qry));
+            obj = JsonConvert.DeserializeObject<ResponseData>(_response);
         }
 
         private void btnPosting_Click(object sender, EventArgs e)
