@@ -9,10 +9,6 @@ namespace Tests
 {
     public class MasterTests : UiTest
     {
-        static DataGridViewRow Row(DataGridView gv, string column, object value)
-        {
-            return gv.Rows.Cast<DataGridViewRow>().First(r => Equals(r.Cells[column].Value, value));
-        }
 
         [Fact]
         public void ProductCatalogueAddEditFilterDelete()
@@ -32,7 +28,7 @@ namespace Tests
                     Ui.Click(dlg, "tbSimpan");
                 },
                 Ui.Msg("Data berhasil disimpan"));
-            var row = Row(gv, "product_sku", "PRD-A1");
+            var row = Ui.Row(gv, "product_sku", "PRD-A1");
             Assert.Equal("POMPA AIR", row.Cells["product_name"].Value);
             Assert.Equal("BOX", row.Cells["uom_name"].Value);
 
@@ -40,7 +36,7 @@ namespace Tests
             Ui.Modal(() => Ui.Click(mod, "tbEdit"),
                 dlg => { Assert.Equal(150000m, Ui.Get<NumericUpDown>(dlg, "txtHarga").Value); Ui.Get<NumericUpDown>(dlg, "txtHargaGrosir").Value = 140000; Ui.Click(dlg, "tbSimpan"); },
                 Ui.Msg("Data berhasil disimpan"));
-            Assert.Equal(140000m, Row(gv, "product_sku", "PRD-A1").Cells["price_grosir"].Value);
+            Assert.Equal(140000m, Ui.Row(gv, "product_sku", "PRD-A1").Cells["price_grosir"].Value);
 
             Ui.Get<ToolStripTextBox>(mod, "toolTxtFilter").Text = "POMPA";
             Assert.Equal(1, gv.Rows.Count);
@@ -50,11 +46,11 @@ namespace Tests
             Data.Move(used, "ADJT", "I", 1, 10, 0, "2025-01-01 08:00");
             Ui.Get<ToolStripTextBox>(mod, "toolTxtFilter").Text = "";
             Ui.Click(mod, "tbRefresh");
-            gv.CurrentCell = Row(gv, "product_id", used).Cells["product_name"];
+            gv.CurrentCell = Ui.Row(gv, "product_id", used).Cells["product_name"];
             Ui.Modal(() => Ui.Click(mod, "tbDelete"),
                 Ui.Msg("Produk : 'POMPA BEKAS' akan dihapus, Anda Yakin ?"),
                 Ui.Msg("Produk sudah dipakai di transaksi, tidak dapat dihapus !"));
-            gv.CurrentCell = Row(gv, "product_sku", "PRD-A1").Cells["product_name"];
+            gv.CurrentCell = Ui.Row(gv, "product_sku", "PRD-A1").Cells["product_name"];
             Ui.Modal(() => Ui.Click(mod, "tbDelete"),
                 Ui.Msg("Produk : 'POMPA AIR' akan dihapus, Anda Yakin ?"),
                 Ui.Msg("Produk berhasil dihapus"));
@@ -128,7 +124,7 @@ namespace Tests
                 },
                 Ui.Msg("Data siswa akan disimpan, Anda Yakin ?"),
                 Ui.Msg("Data siswa berhasil disimpan"));
-            var row = Row(gv, "emp_name", "BUDI SANTOSO");
+            var row = Ui.Row(gv, "emp_name", "BUDI SANTOSO");
             Assert.Equal("LPK SAKURA", row.Cells["nama_lpk"].Value);
             long id = (long)row.Cells["emp_id"].Value;
             var f = DbAccess.Query("SELECT f.tinggi_badan, f.gol_darah, f.foto IS NOT NULL AS ada_foto FROM emp_fisik f WHERE emp_id = @1", id).Rows[0];
@@ -145,7 +141,7 @@ namespace Tests
                 },
                 Ui.Msg("Data siswa akan disimpan, Anda Yakin ?"),
                 Ui.Msg("Data siswa berhasil disimpan"));
-            Assert.Equal("JL. MERDEKA 7", Row(gv, "emp_id", id).Cells["address_line"].Value);
+            Assert.Equal("JL. MERDEKA 7", Ui.Row(gv, "emp_id", id).Cells["address_line"].Value);
             Assert.Equal(168m, DbAccess.Scalar("SELECT tinggi_badan FROM emp_fisik WHERE emp_id = @1", id));
 
             Ui.Click(mod, "tbFilter");
@@ -158,7 +154,7 @@ namespace Tests
             Assert.Equal(0, gv.Rows.Count);
 
             Ui.Click(mod, "tbRefresh");
-            gv.CurrentCell = Row(gv, "emp_id", id).Cells["emp_name"];
+            gv.CurrentCell = Ui.Row(gv, "emp_id", id).Cells["emp_name"];
             Ui.Modal(() => Ui.Click(mod, "tbDelete"),
                 Ui.Msg("siswa : 'BUDI SANTOSO' akan dihapus, Anda Yakin ?"),
                 Ui.Msg("Data siswa berhasil dihapus!"));
@@ -174,12 +170,12 @@ namespace Tests
             var main = Ui.Login();
             var mod = Ui.Open<ERPView.Master.ModMasterEmpBiodata>(main, "Biodata Siswa");
             var gv = Ui.Get<DataGridView>(mod, "gvData");
-            Row(gv, "emp_id", a).Cells["cek"].Value = true;
-            Row(gv, "emp_id", b).Cells["cek"].Value = true;
+            Ui.Row(gv, "emp_id", a).Cells["cek"].Value = true;
+            Ui.Row(gv, "emp_id", b).Cells["cek"].Value = true;
             Ui.Modal(() => Ui.Click(mod, "tbAssignOrder"), Ui.Pick("NIPPON"), Ui.Msg("Data siswa berhasil di proses"));
             Assert.Equal(2L, DbAccess.Scalar("SELECT COUNT(*) FROM order_company_item WHERE emp_id IN (@1, @2) AND emp_status_code = 'PRO'", a, b));
 
-            Row(gv, "emp_id", a).Cells["cek"].Value = true;
+            Ui.Row(gv, "emp_id", a).Cells["cek"].Value = true;
             Ui.Modal(() => Ui.Click(mod, "tbAssignOrder"), Ui.Pick("NIPPON"), Ui.Msg("Siswa: ORDER SATU tidak dapat diproses, sudah terdaftar pada order ini"));
         }
     }

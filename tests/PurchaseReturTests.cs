@@ -129,13 +129,8 @@ namespace Tests
                 },
                 dlg => dlg.Close());
 
-            Ui.Modal(() => Ui.Click(mod, "tbExportExl"), Ui.Msg("Export Excel ?"), f =>
-            {
-                string file = Ui.MessageText(f).Substring("Workbook disimpan di ".Length);
-                f.DialogResult = DialogResult.OK;
-                using (var wb = new XLWorkbook(file))
-                    Assert.Contains(wb.Worksheet(1).CellsUsed(), c => c.GetString() == sale.SaleCode);
-            });
+            Ui.Modal(() => Ui.Click(mod, "tbExportExl"), Ui.Msg("Export Excel ?"),
+                Ui.SavedWorkbook(ws => Assert.Contains(ws.CellsUsed(), c => c.GetString() == sale.SaleCode)));
             Ui.CloseAll();
             InvoiceTests.WithInvoice(sale, dlg =>
             {

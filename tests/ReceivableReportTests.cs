@@ -18,16 +18,6 @@ namespace Tests
                 PayGroup = "MX", PayMethodTypeCode = "TUNAI", Amount = amount, CreateBy = 1 }).RetMsg);
         }
 
-        static Action<Form> Workbook(Action<IXLWorksheet> check)
-        {
-            return f =>
-            {
-                string file = Ui.MessageText(f).Substring("Workbook disimpan di ".Length);
-                f.DialogResult = DialogResult.OK;
-                using (var wb = new XLWorkbook(file)) check(wb.Worksheet(1));
-            };
-        }
-
         [Fact]
         public void PiutangBulananListsTheInvoicesAndTotalsUnderTheirColumns()
         {
@@ -45,7 +35,7 @@ namespace Tests
             Assert.Equal(2, dt.Rows.Count);
             DataRow ra = dt.Rows.Cast<DataRow>().Single(r => (string)r["invoice_no"] == a.SaleCode);
             Assert.Equal(new object[] { 100000m, 40000m, 60000m }, new[] { ra["total"], ra["pelunasan_amount"], ra["saldo"] });
-            Ui.Modal(() => Ui.Click(mod, "btnExpToExcel"), Ui.Msg("Export Excel ?"), Workbook(ws =>
+            Ui.Modal(() => Ui.Click(mod, "btnExpToExcel"), Ui.Msg("Export Excel ?"), Ui.SavedWorkbook(ws =>
             {
                 Assert.Equal("JML PELUNASAN", ws.Cell(4, 10).GetString());
                 Assert.Equal(130000, ws.Cell(7, 6).GetDouble());
@@ -81,7 +71,7 @@ namespace Tests
             Assert.Equal(1, gv.Rows.Count);
             gv.Rows[0].Cells["cek"].Value = false;
             gv.EndEdit();
-            Ui.Modal(() => Ui.Click(mod, "btnExpToExcel"), Ui.Msg("Export Excel ?"), Workbook(ws =>
+            Ui.Modal(() => Ui.Click(mod, "btnExpToExcel"), Ui.Msg("Export Excel ?"), Ui.SavedWorkbook(ws =>
             {
                 Assert.Equal("COLLECTOR PIUTANG DAGANG", ws.Cell(1, 1).GetString());
                 Assert.Equal(a.SaleCode, ws.Cell(5, 3).GetString());
@@ -123,9 +113,9 @@ namespace Tests
             Assert.Equal(q, ((DataRowView)grid("gvData").Rows[0].DataBoundItem)["product_id"]);
             Ui.Set(mod, "txtFilter", "");
 
-            Ui.Modal(() => Ui.Call(mod, "ExportPenjualan"), Workbook(ws => Assert.Contains(ws.CellsUsed(), x => x.GetString() == "ZZ KABEL PRODUK")));
-            Ui.Modal(() => Ui.Call(mod, "ExportRetur"), Workbook(ws => Assert.Contains(ws.CellsUsed(), x => x.GetString() == "ZZ SAKLAR PRODUK")));
-            Ui.Modal(() => Ui.Call(mod, "ExportDiskon"), Workbook(ws => Assert.Contains(ws.CellsUsed(), x => x.GetString() == a.SaleCode)));
+            Ui.Modal(() => Ui.Call(mod, "ExportPenjualan"), Ui.SavedWorkbook(ws => Assert.Contains(ws.CellsUsed(), x => x.GetString() == "ZZ KABEL PRODUK")));
+            Ui.Modal(() => Ui.Call(mod, "ExportRetur"), Ui.SavedWorkbook(ws => Assert.Contains(ws.CellsUsed(), x => x.GetString() == "ZZ SAKLAR PRODUK")));
+            Ui.Modal(() => Ui.Call(mod, "ExportDiskon"), Ui.SavedWorkbook(ws => Assert.Contains(ws.CellsUsed(), x => x.GetString() == a.SaleCode)));
             Ui.Modal(() => Ui.Click(mod, "btnCetak"), f =>
             {
                 string text = Ui.Get<CrystalDecisions.Windows.Forms.CrystalReportViewer>(f, "Crv").Controls[0].Text;

@@ -10,10 +10,6 @@ namespace Tests
 {
     public class SaleTests : UiTest
     {
-        static DataGridViewRow Row(DataGridView gv, string column, object value)
-        {
-            return gv.Rows.Cast<DataGridViewRow>().First(r => Equals(r.Cells[column].Value, value));
-        }
 
         static ERPView.Trans.ModProductSale OpenSales(ERPView.FrmMain main, string noFaktur)
         {
@@ -56,7 +52,7 @@ namespace Tests
                 },
                 Ui.Msg("Data penjualan akan disimpan, Anda Yakin ?"),
                 f => { Assert.StartsWith("Data penjualan berhasil disimpan dengan No Invoice: INV" + DateTime.Today.ToString("yyMM"), Ui.MessageText(f)); f.DialogResult = DialogResult.OK; });
-            var row = Row(gv, "customer_name", "TOKO MAKMUR");
+            var row = Ui.Row(gv, "customer_name", "TOKO MAKMUR");
             Assert.Equal(new object[] { 35000m, 33000m, 33000m, 14, "SALES ANTON" },
                 new[] { row.Cells["total_price"].Value, row.Cells["charge_amount"].Value, row.Cells["invoice_balance"].Value, row.Cells["due_days"].Value, row.Cells["salesman_name"].Value });
             var mv = DbAccess.Query("SELECT trans_type_code, io_flag, qty, unit_cost, qty_saldo, hpp_avg FROM trans_mutasi WHERE product_id = @1 ORDER BY trans_id DESC LIMIT 1", p1).Rows[0];

@@ -10,20 +10,6 @@ namespace Tests
 {
     public class StockReportTests : UiTest
     {
-        /// <summary>
-        /// Answers the replacement's "Workbook disimpan di …" and opens that workbook.
-        /// </summary>
-        static Action<Form> SavedWorkbook(Action<IXLWorksheet> check)
-        {
-            return f =>
-            {
-                string text = Ui.MessageText(f);
-                Assert.StartsWith("Workbook disimpan di ", text);
-                f.DialogResult = DialogResult.OK;
-                using (var wb = new XLWorkbook(text.Substring("Workbook disimpan di ".Length))) check(wb.Worksheet(1));
-            };
-        }
-
         [Fact]
         public void KartuStockShowsMovementsWithRunningBalanceAndExports()
         {
@@ -51,7 +37,7 @@ namespace Tests
 
             Ui.Modal(() => Ui.Click(mod, "btnExpToExcel"),
                 Ui.Msg("Export Excel ?"),
-                SavedWorkbook(ws =>
+                Ui.SavedWorkbook(ws =>
                 {
                     Assert.Equal("KARTU STOCK", ws.Cell(1, 1).GetString());
                     Assert.Equal("NAMA BARANG : KABEL KARTU", ws.Cell(4, 1).GetString());
@@ -82,7 +68,7 @@ namespace Tests
 
             Ui.Modal(() => Ui.Click(mod, "btnExpToExcel"),
                 Ui.Msg("Export Excel ?"),
-                SavedWorkbook(ws =>
+                Ui.SavedWorkbook(ws =>
                 {
                     Assert.Equal("JALRINIX CABANG SEMARANG", ws.Cell(1, 1).GetString());
                     Assert.Equal("PERIODE: 01 Januari 2025 s/d 31 Januari 2025", ws.Cell(3, 1).GetString());

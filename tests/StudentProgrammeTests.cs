@@ -11,10 +11,6 @@ namespace Tests
 {
     public class StudentProgrammeTests : UiTest
     {
-        static DataGridViewRow Row(DataGridView gv, string column, object value)
-        {
-            return gv.Rows.Cast<DataGridViewRow>().First(r => Equals(r.Cells[column].Value, value));
-        }
 
         static void Histories(long emp)
         {
@@ -27,7 +23,7 @@ namespace Tests
         {
             var mod = Ui.Open<ERPView.Master.ModMasterEmpBiodata>(main, "Biodata Siswa");
             var gv = Ui.Get<DataGridView>(mod, "gvData");
-            foreach (long e in emps) Row(gv, "emp_id", e).Cells["cek"].Value = true;
+            foreach (long e in emps) Ui.Row(gv, "emp_id", e).Cells["cek"].Value = true;
             Ui.Modal(() => Ui.Click(mod, "tbTrainee"),
                 new Action<Form>[] { dlg => { Ui.Get<RadioButton>(dlg, norroro ? "rbNorroro" : "rbGlobal").Checked = true; Ui.Click(dlg, "tbProses"); },
                     Ui.Msg(string.Format("Siswa akan didaftarkan sebagai trainee tahun {0}, Anda Yakin ?", DateTime.Today.Year)) }.Concat(after).ToArray());
@@ -92,7 +88,7 @@ namespace Tests
             Assert.Equal("tgl_seleksi_value", gv.Columns[4].Name);
             Assert.Equal("lpk_id", gv.Columns[8].Name);
             Assert.Equal("rencana_berangkat_value", gv.Columns[16].Name);
-            var row = Row(gv, "emp_id", a);
+            var row = Ui.Row(gv, "emp_id", a);
             Action<int> click = col => { gv.CurrentCell = row.Cells["emp_name"]; Ui.Call(mod, "gvData_CellClick", gv, new DataGridViewCellEventArgs(col, row.Index)); };
 
             Ui.Modal(() => click(15), Ui.Msg("lama kontrak kerja harus diisi dahulu !"));
@@ -101,7 +97,7 @@ namespace Tests
             row.Cells["nama_kumiai"].Value = "KUMIAI OSAKA";
             gv.EndEdit();
             Ui.Modal(() => Ui.Click(mod, "tbUpdate"), Ui.Msg("Data Trainee akan disimpan, Anda Yakin ?"), Ui.Msg("Data berhasil diupdate"));
-            row = Row(gv, "emp_id", a);
+            row = Ui.Row(gv, "emp_id", a);
             Assert.Equal("KUMIAI OSAKA", row.Cells["nama_kumiai"].Value);
 
             Ui.Modal(() => click(15), dlg => { ((ERPView.Trans.DlgSetTanggal)dlg).Tanggal = new DateTime(2031, 3, 31); Ui.Click(dlg, "btnOK"); },
@@ -116,18 +112,12 @@ namespace Tests
 
             Ui.Set(mod, "txtFilter", "OSAKA");
             Assert.Equal(1, gv.Rows.Count);
-            Ui.Modal(() => Ui.Click(mod, "tbExportExcel"), Ui.Msg("Export Excel ?"), f =>
+            Ui.Modal(() => Ui.Click(mod, "tbExportExcel"), Ui.Msg("Export Excel ?"), Ui.SavedWorkbook(ws =>
             {
-                string file = Ui.MessageText(f).Substring("Workbook disimpan di ".Length);
-                f.DialogResult = DialogResult.OK;
-                using (var wb = new XLWorkbook(file))
-                {
-                    var ws = wb.Worksheet(1);
-                    Assert.Equal("DAFTAR TRAINEE MONITORING", ws.Cell(1, 3).GetString());
-                    Assert.Equal("MONITOR ANDI", ws.Cell(6, 2).GetString());
-                    Assert.Equal(new DateTime(2031, 3, 1), ws.Cell(6, 11).GetDateTime());
-                }
-            });
+                Assert.Equal("DAFTAR TRAINEE MONITORING", ws.Cell(1, 3).GetString());
+                Assert.Equal("MONITOR ANDI", ws.Cell(6, 2).GetString());
+                Assert.Equal(new DateTime(2031, 3, 1), ws.Cell(6, 11).GetDateTime());
+            }));
 
             Ui.Modal(() => Ui.Click(mod, "tbDelete"), Ui.Msg("Data Trainee akan dihapus, Anda Yakin ?"), Ui.Msg("data siswa berhasil dihapus dari daftar trainee !"));
             Assert.Equal(0, gv.Rows.Count);

@@ -161,6 +161,26 @@ namespace Tests
             return f => f.DialogResult = DialogResult.OK;
         }
 
+        /// <summary>
+        /// A step that answers the Excel replacement's "Workbook disimpan di …" and checks the
+        /// first sheet of that workbook.
+        /// </summary>
+        public static Action<Form> SavedWorkbook(Action<ClosedXML.Excel.IXLWorksheet> check)
+        {
+            return f =>
+            {
+                string text = MessageText(f);
+                Assert.StartsWith("Workbook disimpan di ", text);
+                f.DialogResult = DialogResult.OK;
+                using (var wb = new ClosedXML.Excel.XLWorkbook(text.Substring("Workbook disimpan di ".Length))) check(wb.Worksheet(1));
+            };
+        }
+
+        public static DataGridViewRow Row(DataGridView gv, string column, object value)
+        {
+            return gv.Rows.Cast<DataGridViewRow>().First(r => Equals(r.Cells[column].Value, value));
+        }
+
         public static string MessageText(Form f)
         {
             FieldInfo fi = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
