@@ -109,25 +109,6 @@ namespace ERPView
         }
 
         /// <summary>
-        /// The menu rows shown, by caption.
-        /// </summary>
-        public MenuData FindMenu(string caption)
-        {
-            return this.FindMenu(this.trvMenu.Nodes, caption);
-        }
-
-        private MenuData FindMenu(TreeNodeCollection nodes, string caption)
-        {
-            foreach (TreeNode n in nodes)
-            {
-                if (n.Text == caption) return (MenuData)n.Tag;
-                MenuData m = this.FindMenu(n.Nodes, caption);
-                if (m != null) return m;
-            }
-            return null;
-        }
-
-        /// <summary>
         /// Opens the module of a menu row, or brings its tab forward when it is open already.
         /// </summary>
         public Control OpenModule(MenuData m)

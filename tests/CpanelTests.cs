@@ -96,8 +96,8 @@ namespace Tests
             Ui.CloseAll();
 
             main = Ui.Login("spv", "spv");
-            Assert.NotNull(main.FindMenu("User Login"));
-            Assert.Null(main.FindMenu("Role Akses Menu"));
+            Assert.NotNull(Ui.FindMenu(main, "User Login"));
+            Assert.Null(Ui.FindMenu(main, "Role Akses Menu"));
             var users = Ui.Open<ERPView.Cpanel.ModUserLogin>(main, "User Login");
             Assert.False(Ui.Get<Button>(users, "btnAdd").Enabled);
             Assert.True(Ui.Get<Button>(users, "btnEdit").Enabled);

@@ -59,11 +59,22 @@ namespace Tests
         }
 
         /// <summary>
+        /// The menu row with that caption in the main window's tree, or null.
+        /// </summary>
+        public static MenuData FindMenu(ERPView.FrmMain main, string caption)
+        {
+            var nodes = new List<TreeNode>(Get<TreeView>(main, "trvMenu").Nodes.Cast<TreeNode>());
+            for (int i = 0; i < nodes.Count; i++) nodes.AddRange(nodes[i].Nodes.Cast<TreeNode>());
+            TreeNode n = nodes.FirstOrDefault(x => x.Text == caption);
+            return n == null ? null : (MenuData)n.Tag;
+        }
+
+        /// <summary>
         /// Opens the menu row with that caption from the main window's tree.
         /// </summary>
         public static T Open<T>(ERPView.FrmMain main, string caption) where T : Control
         {
-            MenuData m = main.FindMenu(caption);
+            MenuData m = FindMenu(main, caption);
             Assert.True(m != null, "no menu " + caption);
             var c = (T)main.OpenModule(m);
             Application.DoEvents();

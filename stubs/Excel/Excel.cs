@@ -65,16 +65,10 @@ namespace Microsoft.Office.Interop.Excel
                 {
                     string file = Path.GetFullPath(Path.Combine("excel", string.Format("{0:yyyyMMdd-HHmmss-fff}.xlsx", DateTime.Now)));
                     wb.SaveAs(file);
-                    LastShownFile = file;
                     MessageBox.Show("Workbook disimpan di " + file, "Excel", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
             }
         }
-
-        /// <summary>
-        /// The file that the last Visible = true saved.
-        /// </summary>
-        public static string LastShownFile { get; private set; }
 
         public void Quit()
         {
