@@ -73,6 +73,15 @@ namespace Tests
                 Ui.Msg("User : 'gudang1' akan dihapus, Anda Yakin ?"),
                 Ui.Msg("User berhasil dihapus"));
             Assert.Equal(before, gv.Rows.Count);
+
+            // "Tutup Modul" closes the selected tab while a control in it holds the focus.
+            var host = Ui.Get<TabControl>(main, "host");
+            Ui.Get<TreeView>(Ui.Open<Control>(main, "Role Akses Menu"), "Trv").Focus();
+            Ui.Click(main, "tbTutup");
+            Assert.Equal("User Login", host.SelectedTab.Text);
+            gv.Focus();
+            Ui.Click(main, "tbTutup");
+            Assert.Equal(0, host.TabCount);
             Ui.CloseAll();
         }
 

@@ -36,6 +36,8 @@ namespace ControlLibs.Widget
         {
             if (SelectedTab == null) return;
             TabPage page = SelectedTab;
+            // Under Mono, removing the page that holds the focus selects into a tab that is gone.
+            if (page.ContainsFocus) Focus();
             TabPages.Remove(page);
             page.Dispose();
         }
