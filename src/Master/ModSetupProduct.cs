@@ -57,6 +57,9 @@ namespace ERPView.Master
             tbEdit.Image    = MyResource.GetImageByName("edit");
             tbDelete.Image  = MyResource.GetImageByName("trash");
             tbRefresh.Image = MyResource.GetImageByName("refresh");        
+            // Mono lays a ToolStripTextBox out at the width of its text (none when empty); the
+            // minimum keeps the Designer's 200.
+            toolTxtFilter.TextBox.MinimumSize = new System.Drawing.Size(200, 0);
             LoadProduct();
         }
         
