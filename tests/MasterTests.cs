@@ -170,12 +170,12 @@ namespace Tests
             var main = Ui.Login();
             var mod = Ui.Open<ERPView.Master.ModMasterEmpBiodata>(main, "Biodata Siswa");
             var gv = Ui.Get<DataGridView>(mod, "gvData");
-            Ui.Row(gv, "emp_id", a).Cells["cek"].Value = true;
-            Ui.Row(gv, "emp_id", b).Cells["cek"].Value = true;
+            Ui.ClickCell(Ui.Row(gv, "emp_id", a).Cells["cek"]);
+            Ui.ClickCell(Ui.Row(gv, "emp_id", b).Cells["cek"]);
             Ui.Modal(() => Ui.Click(mod, "tbAssignOrder"), Ui.Pick("NIPPON"), Ui.Msg("Data siswa berhasil di proses"));
             Assert.Equal(2L, DbAccess.Scalar("SELECT COUNT(*) FROM order_company_item WHERE emp_id IN (@1, @2) AND emp_status_code = 'PRO'", a, b));
 
-            Ui.Row(gv, "emp_id", a).Cells["cek"].Value = true;
+            Ui.ClickCell(Ui.Row(gv, "emp_id", a).Cells["cek"]);
             Ui.Modal(() => Ui.Click(mod, "tbAssignOrder"), Ui.Pick("NIPPON"), Ui.Msg("Siswa: ORDER SATU tidak dapat diproses, sudah terdaftar pada order ini"));
         }
     }

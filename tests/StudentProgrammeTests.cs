@@ -23,7 +23,7 @@ namespace Tests
         {
             var mod = Ui.Open<ERPView.Master.ModMasterEmpBiodata>(main, "Biodata Siswa");
             var gv = Ui.Get<DataGridView>(mod, "gvData");
-            foreach (long e in emps) Ui.Row(gv, "emp_id", e).Cells["cek"].Value = true;
+            foreach (long e in emps) Ui.ClickCell(Ui.Row(gv, "emp_id", e).Cells["cek"]);
             Ui.Modal(() => Ui.Click(mod, "tbTrainee"),
                 new Action<Form>[] { dlg => { Ui.Get<RadioButton>(dlg, norroro ? "rbNorroro" : "rbGlobal").Checked = true; Ui.Click(dlg, "tbProses"); },
                     Ui.Msg(string.Format("Siswa akan didaftarkan sebagai trainee tahun {0}, Anda Yakin ?", DateTime.Today.Year)) }.Concat(after).ToArray());

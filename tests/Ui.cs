@@ -187,6 +187,18 @@ namespace Tests
             };
         }
 
+        /// <summary>
+        /// Clicks a grid cell with the mouse, as a user ticks a check box.
+        /// </summary>
+        public static void ClickCell(DataGridViewCell cell)
+        {
+            DataGridView gv = cell.DataGridView;
+            System.Drawing.Rectangle r = gv.GetCellDisplayRectangle(cell.ColumnIndex, cell.RowIndex, false);
+            var e = new MouseEventArgs(MouseButtons.Left, 1, r.X + r.Width / 2, r.Y + r.Height / 2, 0);
+            foreach (string m in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" }) Call(gv, m, e);
+            Application.DoEvents();
+        }
+
         public static DataGridViewRow Row(DataGridView gv, string column, object value)
         {
             return gv.Rows.Cast<DataGridViewRow>().First(r => Equals(r.Cells[column].Value, value));

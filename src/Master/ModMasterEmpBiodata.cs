@@ -653,6 +653,8 @@ namespace ERPView.Master
         {
             string errMsg = string.Empty;
             OrderCompanyItem item;
+            // Mono's check box cell raises no CurrentCellDirtyStateChanged: the last tick is still an edit.
+            gvData.EndEdit();
             setupSrv = new EmpSetupDataService();
             foreach (DataRow rw in this.dtSiswa.Rows)
             {
@@ -679,6 +681,7 @@ namespace ERPView.Master
             DlgSetTraineeSiswa dlg = new DlgSetTraineeSiswa();
             List<CvPerson> cvPersonList = new List<CvPerson>();
             CvPerson cvPerson;
+            gvData.EndEdit();
             foreach (DataRow rw in dtSiswa.Rows)
             {
                 if ((bool)rw["cek"])
