@@ -26,6 +26,7 @@ namespace Tests
             var b = Data.Sale(Data.Customer("TOKO BULAN B"), s1, (Data.Product("BESI B"), 1, 30000m));
             Data.Sale(Data.Customer("TOKO BULAN C"), s2, (Data.Product("BESI C"), 1, 10000m));
             Pay(a, 40000);
+            DbAccess.Execute("UPDATE invoice SET due_date = '2027-01-05' WHERE invoice_id = @1", a.InvoiceId);
             var main = Ui.Login();
             var mod = Ui.Open<ERPView.Report.ModRptPiutangDagangBulanan>(main, "Piutang Dagang Bulanan");
             Ui.Get<CheckBox>(mod, "chkSalesman").Checked = true;
@@ -38,6 +39,8 @@ namespace Tests
             Ui.Modal(() => Ui.Click(mod, "btnExpToExcel"), Ui.Msg("Export Excel ?"), Ui.SavedWorkbook(ws =>
             {
                 Assert.Equal("JML PELUNASAN", ws.Cell(4, 10).GetString());
+                // The due date stays 5 January, not 1 May.
+                Assert.Equal("05/01/2027", ws.Column(3).CellsUsed().Single(x => x.GetString() == a.SaleCode).WorksheetRow().Cell(9).GetString());
                 Assert.Equal(130000, ws.Cell(7, 6).GetDouble());
                 Assert.Equal(40000, ws.Cell(7, 10).GetDouble());
                 Assert.Equal(90000, ws.Cell(7, 12).GetDouble());

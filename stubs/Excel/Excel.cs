@@ -353,7 +353,7 @@ namespace Microsoft.Office.Interop.Excel
             get { return sheet.Cell(r1, c1).Value; }
             set
             {
-                foreach (IXLCell cell in X.Cells(false)) cell.Value = value == null || value is DBNull ? "" : value;
+                foreach (IXLCell cell in X.Cells(false)) cell.SetValue(value == null || value is DBNull ? "" : value);
             }
         }
 
