@@ -51,8 +51,16 @@ namespace Tests
                 {
                     Assert.Contains("Discount : Rp 5,000", Header(dlg));
                     Assert.Contains("Sisa Tagihan : Rp 95,000", Header(dlg));
-                    Ui.Call(dlg, "lblSalesman_Click", null, EventArgs.Empty);
+                    Ui.Click(dlg, "btnCetakInvoice");
                 },
+                rpt =>
+                {
+                    string text = Ui.Get<CrystalDecisions.Windows.Forms.CrystalReportViewer>(rpt, "Crv").Controls[0].Text;
+                    Assert.Contains("PRM_DISCOUNT : 5000", text);
+                    Assert.Contains("PRM_TERBILANG : Sembilan puluh lima ribu rupiah", text);
+                    rpt.Close();
+                },
+                dlg => Ui.Call(dlg, "lblSalesman_Click", null, EventArgs.Empty),
                 Ui.Pick("SALES BARU"),
                 Ui.Msg("Salesman akan diubah ke : 'SALES BARU' , Anda yakin ?"),
                 Ui.Msg("Data salesman berhasil diupdate"),
@@ -60,13 +68,29 @@ namespace Tests
                 Ui.Pick("TOKO BARU"),
                 Ui.Msg("Customer akan diubah ke : 'TOKO BARU' , Anda yakin ?"),
                 Ui.Msg("Data customer berhasil diupdate"),
-                dlg => { Assert.StartsWith("TOKO BARU", Ui.Get<TextBox>(dlg, "txtCustomerData").Text); Ui.Call(dlg, "lblDueDate_Click", null, EventArgs.Empty); },
+                dlg =>
+                {
+                    Assert.StartsWith("TOKO BARU", Ui.Get<TextBox>(dlg, "txtCustomerData").Text);
+                    Ui.Get<TabControl>(dlg, "tabUtama").SelectedIndex = 2;
+                    Application.DoEvents();
+                    Ui.Click(Ui.Get<ERPView.Trans.ucxInvPayment>(dlg, "pgInvPayment"), "tbBayar");
+                },
+                f => { Ui.Get<ComboBox>(f, "cmbPayMethod").SelectedValue = "TUNAI"; Ui.Set(f, "txtJmlBayar", "10000"); Ui.Click(f, "btnSimpan"); },
+                Ui.Msg("Pembayaran akan di simpan, anda Yakin ?"),
+                Ui.Msg("Pembayaran berhasil di simpan"),
+                dlg => Ui.Call(dlg, "lblDueDate_Click", null, EventArgs.Empty),
                 Ui.Input("45"),
                 Ui.Msg("Tgl Jatuh tempo akan di ubah, Anda yakin ?"),
                 Ui.Msg("Tgl jatuh tempo berhasil diupdate"),
-                dlg => Assert.Equal("45", Ui.Get<TextBox>(dlg, "txtJmlHariDueDate").Text));
+                dlg =>
+                {
+                    Assert.Equal("45", Ui.Get<TextBox>(dlg, "txtJmlHariDueDate").Text);
+                    Assert.Equal("SALES BARU", Ui.Get<TextBox>(dlg, "txtSalesman").Text);
+                });
             var inv = DbAccess.Query("SELECT i.discount, i.charge_amount, i.invoice_balance, s.customer_id, i.due_date - i.invoice_date FROM invoice i JOIN sales s ON s.sale_id = i.sale_id WHERE i.invoice_id = @1", sale.InvoiceId).Rows[0];
-            Assert.Equal(new object[] { 5000m, 95000m, 95000m, cy, 45 }, inv.ItemArray);
+            Assert.Equal(new object[] { 5000m, 95000m, 85000m, cy, 45 }, inv.ItemArray);
+            // The payment after the customer change is the new customer's.
+            Assert.Equal("TOKO BARU", DbAccess.Scalar("SELECT p.nama_pembayar FROM payment p JOIN payment_invoice pi ON pi.payment_id = p.payment_id WHERE pi.invoice_id = @1 AND p.customer_id = @2", sale.InvoiceId, cy));
         }
 
         [Fact]

@@ -68,7 +68,18 @@ namespace ERPView.Trans
             // A service instance is created for each call and dropped right after.
             _saleSrv = new ERPService.Service.SaleService();
             invData = _saleSrv.InvoiceDataBySaleId(saleData.SaleId);
+            DataRow info = _saleSrv.SaleInfoBySaleId(saleData.SaleId).Rows[0];
             _saleSrv = null;
+            // The print and the tabs use the invoice as it is saved now, not the row of the list.
+            pgInvItems.invData = pgInvRetur.invData = pgInvPayment.invData = invData;
+            saleData.Discount = invData.Discount;
+            saleData.TotalPrice = invData.TotalPrice;
+            saleData.CustomerName = info["customer_name"].ToString();
+            saleData.CustomerAddress = info["customer_address"].ToString();
+            saleData.CustomerUP = info["customer_up"].ToString();
+            saleData.SalesmanName = info["salesman_name"].ToString();
+            saleData.DueDate = info["due_date"].ToString();
+            saleData.DueDays = ControlLibs.Utils.ModUtils.GetFieldForInt(info["due_days"]);
 
             txtInvoiceNo.Text = saleData.SaleCode;
             txtCustomerData.Text = saleData.CustomerName;
@@ -234,12 +245,6 @@ namespace ERPView.Trans
 
                 MessageBox.Show("Data salesman berhasil diupdate", "Pesan", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 LoadHeaderInfo();
-
-                // LoadHeaderInfo has just reset this box from saleData.SalesmanName, which this
-                // handler never updates. So the chosen salesman is written after the reload;
-                // moving these lines above it would show the old name again.
-                txtSalesman.Tag = _lkup.ReturnRow["salesman_code"];
-                txtSalesman.Text =ControlLibs.Utils.ModUtils.GetFieldForString(_lkup.ReturnRow["salesman_name"]);
             }
 
             _lkup.Dispose();
