@@ -74,12 +74,14 @@ namespace Tests
                 Ui.Msg("User berhasil dihapus"));
             Assert.Equal(before, gv.Rows.Count);
 
-            // "Tutup Modul" closes the selected tab while a control in it holds the focus.
+            // "Tutup Modul" closes the selected tab while a control in it holds the focus, also after
+            // a message box.
             var host = Ui.Get<TabControl>(main, "host");
             Ui.Get<TreeView>(Ui.Open<Control>(main, "Role Akses Menu"), "Trv").Focus();
             Ui.Click(main, "tbTutup");
             Assert.Equal("User Login", host.SelectedTab.Text);
             gv.Focus();
+            Ui.Modal(() => Ui.Click(mod, "btnDelete"), f => f.DialogResult = DialogResult.Cancel);
             Ui.Click(main, "tbTutup");
             Assert.Equal(0, host.TabCount);
             Ui.CloseAll();

@@ -36,8 +36,10 @@ namespace ControlLibs.Widget
         {
             if (SelectedTab == null) return;
             TabPage page = SelectedTab;
-            // Under Mono, removing the page that holds the focus selects into a tab that is gone.
-            if (page.ContainsFocus) Focus();
+            // Under Mono, removing the page that holds the window's active control selects into a
+            // tab that is gone.
+            Form form = FindForm();
+            if (form != null && page.Contains(form.ActiveControl)) form.ActiveControl = this;
             TabPages.Remove(page);
             page.Dispose();
         }
