@@ -25,6 +25,19 @@ namespace Tests
             Ui.Modal(() => Ui.Click(mod, "tbInvoice"), steps.Concat(new Action<Form>[] { dlg => dlg.Close() }).ToArray());
         }
 
+        /// <summary>
+        /// A step that pays on DlgInvPaymentAdd with the method and amount.
+        /// </summary>
+        static Action<Form> Bayar(string method, decimal amount)
+        {
+            return f =>
+            {
+                Ui.Get<ComboBox>(f, "cmbPayMethod").SelectedValue = method;
+                Ui.Set(f, "txtJmlBayar", amount.ToString());
+                Ui.Click(f, "btnSimpan");
+            };
+        }
+
         static string Header(Form dlg)
         {
             return System.Text.RegularExpressions.Regex.Replace(Ui.Get<Label>(dlg, "lblTotalAmount").Text.Replace(".", ","), " +", " ");
@@ -75,7 +88,7 @@ namespace Tests
                     Application.DoEvents();
                     Ui.Click(Ui.Get<ERPView.Trans.ucxInvPayment>(dlg, "pgInvPayment"), "tbBayar");
                 },
-                f => { Ui.Get<ComboBox>(f, "cmbPayMethod").SelectedValue = "TUNAI"; Ui.Set(f, "txtJmlBayar", "10000"); Ui.Click(f, "btnSimpan"); },
+                Bayar("TUNAI", 10000),
                 Ui.Msg("Pembayaran akan di simpan, anda Yakin ?"),
                 Ui.Msg("Pembayaran berhasil di simpan"),
                 dlg => Ui.Call(dlg, "lblDueDate_Click", null, EventArgs.Empty),
@@ -100,21 +113,15 @@ namespace Tests
             var sale = Data.Sale(c, Data.Salesman("SALES BAYAR"), (Data.Product("GENTENG"), 10, 10000m));
             Func<Form, ERPView.Trans.ucxInvPayment> pay = dlg => Ui.Get<ERPView.Trans.ucxInvPayment>(dlg, "pgInvPayment");
             Func<Form, DataGridView> payRows = dlg => Ui.Get<DataGridView>(pay(dlg), "gvData");
-            Func<string, decimal, Action<Form>> bayar = (method, amount) => f =>
-            {
-                Ui.Get<ComboBox>(f, "cmbPayMethod").SelectedValue = method;
-                Ui.Set(f, "txtJmlBayar", amount.ToString());
-                Ui.Click(f, "btnSimpan");
-            };
             WithInvoice(sale,
                 dlg => { Ui.Get<TabControl>(dlg, "tabUtama").SelectedIndex = 2; Application.DoEvents(); Ui.Click(pay(dlg), "tbBayar"); },
                 f => { Assert.Equal("Saldo Pelanggan: Rp 0", Ui.Get<Label>(f, "lblSaldoInfo").Text); Ui.Click(f, "btnSimpan"); },
                 Ui.Msg("Pilih cara bayar !"),
-                bayar("TUNAI", 40000),
+                Bayar("TUNAI", 40000),
                 Ui.Msg("Pembayaran akan di simpan, anda Yakin ?"),
                 Ui.Msg("Pembayaran berhasil di simpan"),
                 dlg => { Assert.Contains("Sisa Tagihan : Rp 60,000", Header(dlg)); Ui.Click(pay(dlg), "tbBayar"); },
-                bayar("TRANSFER", 70000),
+                Bayar("TRANSFER", 70000),
                 Ui.Msg("Pembayaran akan di simpan, anda Yakin ?"),
                 Ui.Msg("Pembayaran berhasil di simpan"),
                 dlg => { Assert.Contains("Sisa Tagihan : Rp -10,000", Header(dlg)); Ui.Click(pay(dlg), "tbRefundToBalance"); },
@@ -127,7 +134,7 @@ namespace Tests
                 Ui.Msg("Tidak ada kelebihan bayar pada invoice ini !"),
                 f => f.Close(),
                 dlg => Ui.Click(pay(dlg), "tbBayar"),
-                f => { Assert.Equal("Saldo Pelanggan: Rp 10,000", Ui.Get<Label>(f, "lblSaldoInfo").Text.Replace(".", ",")); bayar("SALDO", 15000)(f); },
+                f => { Assert.Equal("Saldo Pelanggan: Rp 10,000", Ui.Get<Label>(f, "lblSaldoInfo").Text.Replace(".", ",")); Bayar("SALDO", 15000)(f); },
                 Ui.Msg("Pembayaran akan di simpan, anda Yakin ?"),
                 Ui.Msg("Saldo pelanggan tidak cukup !"),
                 f => f.Close(),
