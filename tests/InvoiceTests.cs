@@ -182,6 +182,8 @@ namespace Tests
                 Ui.Print(),
                 rpt => rpt.Close());
             Assert.Contains("( Cetakan ke-2 )", File.ReadAllText(CrystalDecisions.CrystalReports.Engine.ReportDocument.LastPrintFile));
+            // Cents are spelt after the rupiah.
+            Assert.Equal("Seribu lima ratus rupiah dua belas sen", ERPView.Utils.StringUtils.Terbilang(1500.12m));
             Assert.Equal(2L, DbAccess.Scalar("SELECT COUNT(*) FROM invoice_print_log WHERE invoice_id = @1", sale.InvoiceId));
         }
     }

@@ -70,6 +70,9 @@ namespace Tests
         [Fact]
         public void StudentBiodataAddWithPhotoEditSearchDelete()
         {
+            // The age checked on saving counts whole years, also on the day before a birthday
+            // with a 29 February between.
+            for (int n = 1; n <= 3; n++) Assert.Equal(n - 1, ERPView.Utils.UIHelper.CalculateYourAge(DateTime.Today.AddYears(-n).AddDays(1)).Year);
             DbAccess.Execute("INSERT INTO ms_lpk (nama_lpk, alamat) VALUES ('LPK SAKURA', 'SEMARANG')");
             var main = Ui.Login();
             var mod = Ui.Open<ERPView.Master.ModMasterEmpBiodata>(main, "Biodata Siswa");

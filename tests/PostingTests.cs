@@ -85,6 +85,34 @@ namespace Tests
         }
 
         [Fact]
+        public void ARunningPostingIsNotStartedTwiceNorBrokenByTheProfitAndLossAndAFailureIsShown()
+        {
+            DateTime day = DateTime.Today.AddDays(-10);
+            int c = Data.Customer("TOKO SIBUK"), s = Data.Salesman("S SIBUK"), p = Data.Product("SIBUK A");
+            for (int i = 0; i < 10; i++)
+                DbAccess.Execute("UPDATE invoice_log SET create_at = create_at - interval '10 day' WHERE invoice_id = @1", Data.Sale(c, s, (p, 1, 100m)).InvoiceId);
+            var main = Ui.Login();
+            var mod = Ui.Open<ERPView.Trans.ModPostInvoice>(main, "Posting Invoice");
+            mod.SetTanggalPost(day);
+            Ui.Click(mod, "btnView");
+            string d = day.ToString("yyyy-MM-dd");
+            Ui.Modal(() => { Ui.Click(mod, "btnPosting"); Ui.Click(mod, "btnPosting"); Ui.Click(mod, "btnPostLabaRugi"); },
+                Ui.Msg("Data Invoice Tgl: " + d + " akan di Posting, anda Yakin ?"),
+                Ui.Msg("Data Stok per Tgl: " + d + " akan di Posting, anda Yakin ?"),
+                Ui.Msg("Posting Stok berhasil"),
+                Ui.Msg("Posting completed"));
+            var invoices = api.Received("post_invoice").Where(j => (string)j["body"]["post_date"] == d).ToArray();
+            Assert.Equal(10, invoices.Length);
+            long activity = (long)invoices[0]["body"]["activity_id"];
+            Assert.Single(api.Received("post_inv_activity"), j => (string)j["body"]["post_date"] == d);
+
+            // A run that fails (the service can't be reached) says so, and finishes nothing.
+            Ui.Modal(() => Ui.Call(mod, "Bg_RunWorkerCompleted", null, new System.ComponentModel.RunWorkerCompletedEventArgs(null, new System.Net.WebException("Unable to connect to the remote server"), false)),
+                Ui.Msg("Unable to connect to the remote server"));
+            Assert.Single(api.Received("post_activity_finish"), j => (long)j["body"]["activity_id"] == activity);
+        }
+
+        [Fact]
         public void ProfitAndLossFromSalesReturnsMovementsAndExpensesIsPostedOnce()
         {
             int p = Data.Product("LABA A");

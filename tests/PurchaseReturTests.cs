@@ -27,6 +27,7 @@ namespace Tests
         {
             Data.Supplier("CV SUMBER JAYA"); Data.Supplier("PT LAIN");
             int p = Data.Product("PIPA PVC");
+            Data.Product("KRAN AIR");
             var main = Ui.Login();
             var mod = Ui.Open<ERPView.Trans.ModPurchase>(main, "Pembelian");
             mod.GotoInputPanel();
@@ -35,6 +36,19 @@ namespace Tests
             Ui.Modal(() => Ui.Click(add, "btnSimpan"), Ui.Msg("Pilih supplier !"));
             string tgl = DateTime.Today.ToString("dd/MM/yyyy");
             Buy("SUMBER", "PIPA PVC", 10, 100)(add);
+
+            // With the grid sorted by name, Hapus deletes the line selected; a cleared quantity
+            // counts as 0.
+            Buy("SUMBER", "KRAN AIR", 2, 50)(add);
+            var lines = Ui.Get<DataGridView>(add, "gvData");
+            lines.Sort(lines.Columns["product_name"], System.ComponentModel.ListSortDirection.Ascending);
+            lines.CurrentCell = lines.Rows[0].Cells["qty"];
+            Ui.Click(add, "btnHapus");
+            Assert.Equal("PIPA PVC", lines.Rows.Cast<DataGridViewRow>().Single().Cells["product_name"].Value);
+            lines.CurrentCell = lines.Rows[0].Cells["qty"];
+            lines.CurrentCell.Value = DBNull.Value;
+            Assert.Equal(0m, lines.Rows[0].Cells["sub_total"].Value);
+            lines.CurrentCell.Value = 10m;
             Assert.Equal(1000m, Ui.Get<DataGridView>(add, "gvData").Rows[0].Cells["sub_total"].Value);
             Ui.Modal(() => Ui.Click(add, "btnSimpan"), Ui.Msg("Pembelian barang tgl: '" + tgl + "' akan disimpan, anda Yakin ?"),
                 Ui.Msg("Data pembelian berhasil disimpan dengan No Faktur: PB" + DateTime.Today.ToString("yyMM") + "0001"));

@@ -104,6 +104,10 @@ namespace Tests
                 ItemList = new System.Collections.Generic.List<SaleItem> { new SaleItem { ProductId = q, Qty = 1, UnitPrice = 500 } } }).RetMsg);
             var main = Ui.Login();
             var mod = Ui.Open<ERPView.Report.ModRptPenjualanBarang>(main, "Penjualan Barang");
+            // An export chosen before any view loads the report first.
+            var menu = Ui.Get<ContextMenuStrip>(mod, "menuExport");
+            Ui.Modal(() => Ui.Call(mod, "menuExport_ItemClicked", menu, new ToolStripItemClickedEventArgs(menu.Items.Cast<ToolStripItem>().Single(i => i.Text == "Penjualan"))),
+                Ui.SavedWorkbook(ws => Assert.Contains(ws.CellsUsed(), x => x.GetString() == "ZZ KABEL PRODUK")));
             Ui.Modal(() => Ui.Click(mod, "btnSalesmanLook"), Ui.Pick("SALES PRODUK A"));
             Func<string, DataGridView> grid = n => Ui.Get<DataGridView>(mod, n);
             DataRowView kabel = grid("gvData").Rows.Cast<DataGridViewRow>().Select(r => (DataRowView)r.DataBoundItem).Single(r => (int)r["product_id"] == p);

@@ -76,6 +76,10 @@ namespace Tests
             Assert.False(gv.Columns["total_price"].Visible);
             Assert.False(gv.Columns["invoice_balance"].Visible);
             Assert.True(gv.Columns["customer_name"].Visible);
+
+            // The invoice number is searched as a value, a quote in it too.
+            Ui.Set(mod, "txtFilterNoFaktur", "INV'");
+            Ui.Modal(() => Ui.Click(mod, "btnView"), Ui.Msg("Data tidak ditemukan !"));
         }
 
         [Fact]

@@ -28,12 +28,12 @@ namespace Tests
             var row = gv.Rows[0];
             Assert.Equal(a, row.Cells["emp_id"].Value);
 
-            // A first number on an empty test gives 30 of 30; then the share of correct answers.
+            // No correct answers give 0 percent, and the other tests stay empty; then the share
+            // of correct answers.
             SetCell(gv, row, "jpng_jml_soal", 40);
-            Assert.Equal(new object[] { 30, 30, 100 }, new[] { row.Cells["jpng_jml_soal"].Value, row.Cells["jpng_jml_benar"].Value, row.Cells["jpng_presentase"].Value });
+            Assert.Equal(new object[] { 40, 0, 0 }, new[] { row.Cells["jpng_jml_soal"].Value, row.Cells["jpng_jml_benar"].Value, row.Cells["jpng_presentase"].Value });
+            Assert.Equal(new object[] { 0, 0, 0 }, new[] { row.Cells["gmbr_jml_soal"].Value, row.Cells["gmbr_jml_benar"].Value, row.Cells["gmbr_presentase"].Value });
             SetCell(gv, row, "jpng_jml_benar", 24);
-            Assert.Equal(80, row.Cells["jpng_presentase"].Value);
-            SetCell(gv, row, "jpng_jml_soal", 40);
             Assert.Equal(60, row.Cells["jpng_presentase"].Value);
             Assert.Equal("Y", row.Cells["is_edit"].Value);
 
@@ -45,7 +45,10 @@ namespace Tests
             Assert.Equal(60, row.Cells["jpng_presentase"].Value);
             Assert.Equal("N", row.Cells["is_edit"].Value);
 
+            Assert.Equal(new object[] { "GMBR", 0, 0, 0, 0 }, db.Rows.Cast<DataRow>().Single(r => (string)r[0] == "GMBR").ItemArray);
+
             // Saving again updates the student's rows.
+            SetCell(gv, row, "gmbr_jml_soal", 30);
             SetCell(gv, row, "gmbr_jml_benar", 15);
             Ui.Modal(() => Ui.Click(mod, "tbSave"), Ui.Msg("Data nilai pretest akan disimpan, Anda Yakin ?"), Ui.Msg("Nilai pretest berhasil disimpan"));
             Assert.Equal(50, DbAccess.Scalar("SELECT nilai_presentase FROM pretest_nilai WHERE emp_id = @1 AND pretest_type_code = 'GMBR'", a));

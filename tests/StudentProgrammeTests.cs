@@ -32,7 +32,7 @@ namespace Tests
         [Fact]
         public void TraineesGetRegisteredAndTheirCvBuiltInBothLayouts()
         {
-            long a = Data.Student("CV ANDI"), b = Data.Student("CV BAYU", "1999-01-20");
+            long a = Data.Student("CV ANDI"), b = Data.Student("CV BAYU ADITYA NUGROHO SETIAWAN PUTRA", "1999-01-20");
             Histories(a);
             var main = Ui.Login();
             SetTrainees(main, new[] { a, b }, true, Ui.Msg(@"Data trainee berhasil disimpan, CV : c:\hasil\hasil_norroro.xlsx"));
@@ -40,7 +40,8 @@ namespace Tests
             Assert.True(File.Exists(@"c:\photo\" + a + ".jpg"));
             using (var wb = new XLWorkbook(@"c:\hasil\hasil_norroro.xlsx"))
             {
-                Assert.Equal(new[] { "CV BAYU", "CV ANDI" }, wb.Worksheets.Select(w => w.Name));
+                // A name longer than a sheet name may be is cut to its first 31 characters.
+                Assert.Equal(new[] { "CV BAYU ADITYA NUGROHO SETIAWAN", "CV ANDI" }, wb.Worksheets.Select(w => w.Name));
                 var ws = wb.Worksheet("CV ANDI");
                 Assert.Equal("CV ANDI", ws.Cell("C4").GetString());
                 Assert.Equal("スマラン", ws.Cell("C7").GetString());

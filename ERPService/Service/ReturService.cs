@@ -24,11 +24,12 @@ namespace ERPService.Service
             WHERE rm.retur_type_code = @1 ";
 
         /// <summary>
-        /// The returns of a type, filtered by the clause (aliases rm, sl, pc).
+        /// The returns of a type, filtered by the clause (aliases rm, sl, pc); noFaktur binds to
+        /// its @2.
         /// </summary>
-        public DataTable ReturListFilter(string sqlFilter, string returType)
+        public DataTable ReturListFilter(string sqlFilter, string returType, string noFaktur)
         {
-            return DbAccess.Query(LIST_SQL + sqlFilter + " ORDER BY rm.retur_date DESC, rm.retur_id DESC", returType);
+            return DbAccess.Query(LIST_SQL + sqlFilter + " ORDER BY rm.retur_date DESC, rm.retur_id DESC", returType, noFaktur);
         }
 
         public DataTable ReturListBySaleId(long saleId)

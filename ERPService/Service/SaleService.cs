@@ -14,9 +14,10 @@ namespace ERPService.Service
     public class SaleService
     {
         /// <summary>
-        /// The sales with their invoices, filtered by the clause (aliases sls, inv, cs).
+        /// The sales with their invoices, filtered by the clause (aliases sls, inv, cs); args bind
+        /// to its @1, @2 ….
         /// </summary>
-        public DataTable SaleListByRangeDate(string sqlFilter)
+        public DataTable SaleListByRangeDate(string sqlFilter, params object[] args)
         {
             return DbAccess.Query(@"SELECT sls.sale_id, inv.invoice_id, inv.invoice_no, to_char(sls.sale_date, 'DD/MM/YYYY') AS sale_date, sls.customer_id,
                 cs.customer_name, cs.address AS customer_address, cs.person_name AS customer_up, to_char(inv.due_date, 'DD/MM/YYYY') AS due_date,
@@ -27,7 +28,7 @@ namespace ERPService.Service
                 INNER JOIN ms_customer cs ON cs.customer_id = sls.customer_id
                 LEFT JOIN ms_salesman sm ON sm.salesman_id = inv.salesman_id
                 LEFT JOIN shipment sh ON sh.sale_id = sls.sale_id
-                WHERE 1 = 1 " + sqlFilter + " ORDER BY sls.sale_date DESC, sls.sale_id DESC");
+                WHERE 1 = 1 " + sqlFilter + " ORDER BY sls.sale_date DESC, sls.sale_id DESC", args);
         }
 
         /// <summary>

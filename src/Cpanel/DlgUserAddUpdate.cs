@@ -266,7 +266,7 @@ namespace ERPView.Cpanel
                 {
                     this.user.Login = this.txtUserLogin.Text.Trim();
                     this.user.Password = AppFactory.MD5Hash(this.txtPwd1.Text.Trim());
-                    if (this.txtPwd1.Text == "XXXXX")
+                    if (!this.IsNew && this.txtPwd1.Text == "XXXXX")
                     {
                         this.user.Password = string.Empty;
                     }

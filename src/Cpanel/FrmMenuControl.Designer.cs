@@ -17,6 +17,10 @@ namespace ERPView.Cpanel
             {
                 components.Dispose();
             }
+            if (disposing && (cmnu != null))
+            {
+                cmnu.Dispose();
+            }
             base.Dispose(disposing);
         }
 

@@ -21,6 +21,7 @@ namespace ERPView.Cpanel
         private int spasiIndex = 0, nodeIndex;
         private const string SUPER_USER = "super";
         private bool isCompleteLoad = false;
+        private ContextMenuStrip cmnu;
         /// <summary>
         /// Each row pairs a column of dtAccessMenu with a header text and a width passed to
         /// SetStyleGrid.
@@ -266,11 +267,11 @@ namespace ERPView.Cpanel
             m.DllName = dr["dll_name"].ToString();
             m.ModuleName = dr["module_name"].ToString();
             m.Acl = new AccessControl();
-            m.Acl.AllowView = dr["allow_view"].ToString().Equals("Y") ? true : false;
-            m.Acl.AllowSave = dr["allow_save"].ToString().Equals("Y") ? true : false;
-            m.Acl.AllowEdit = dr["allow_edit"].ToString().Equals("Y") ? true : false;
-            m.Acl.AllowDelete = dr["allow_delete"].ToString().Equals("Y") ? true : false;
-            m.Acl.AllowPrint = dr["allow_print"].ToString().Equals("Y") ? true : false;
+            m.Acl.AllowView = (bool)dr["allow_view"];
+            m.Acl.AllowSave = (bool)dr["allow_save"];
+            m.Acl.AllowEdit = (bool)dr["allow_edit"];
+            m.Acl.AllowDelete = (bool)dr["allow_delete"];
+            m.Acl.AllowPrint = (bool)dr["allow_print"];
             return m;
         }
 
@@ -284,7 +285,9 @@ namespace ERPView.Cpanel
                 // A right click does not select a node by itself. Selecting it here also raises
                 // AfterSelect, which rebuilds the grid.
                 Trv.SelectedNode = e.Node;
-                ContextMenuStrip cmnu = new ContextMenuStrip();
+                // One context menu at a time: the one shown before is disposed here.
+                if (cmnu != null) cmnu.Dispose();
+                cmnu = new ContextMenuStrip();
                 ToolStripMenuItem mnAdd = new ToolStripMenuItem("Add", null, this.mnAdd_Click);
                 ToolStripMenuItem mnEdit = new ToolStripMenuItem("Edit", null, this.mnEdit_Click);
                 ToolStripMenuItem mnRemove = new ToolStripMenuItem("Remove", null, this.mnRemove_Click);

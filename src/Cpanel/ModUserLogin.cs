@@ -78,15 +78,17 @@ namespace ERPView.Cpanel
             {
                 this.LoadUserList();
             }
+            update.Dispose();
             update = null;
         }
 
         private void btnEdit_Click(object sender, EventArgs e)
         {
+            if (this.gv.CurrentRow == null) return;
             DlgUserAddUpdate update = new DlgUserAddUpdate();
             update.IsNew = false;
             update.user = new UserLogin();
-            // Expects a current row. The unboxing casts need id and role_id to hold ints and
+            // The unboxing casts need id and role_id to hold ints and
             // is_active a bool; DBNull throws.
             update.user.Id = (int)this.gv.CurrentRow.Cells["id"].Value;
             update.user.Login = this.gv.CurrentRow.Cells["login"].Value.ToString();
@@ -100,6 +102,7 @@ namespace ERPView.Cpanel
             {
                 this.LoadUserList();
             }
+            update.Dispose();
             update = null;
         }
 

@@ -1129,8 +1129,8 @@ namespace ERPView.Master
 			setupSrv = null;
 			this.Cursor = Cursors.Default;
 
-			//4. SAVE FOTO ONLY 
-			if (emp.Fisik.Foto != null)
+			//4. SAVE FOTO ONLY (after a save that succeeded)
+			if (emp.Fisik.Foto != null && errMsg.Trim() == string.Empty)
 			{
 				SaveFotoSiswa();
 			}

@@ -699,6 +699,7 @@ namespace ERPView.Master
             {
                 this.tbRefresh_Click(sender, e);
             }
+            dlg.Dispose();
         }
 
         private void tbFilter_Click(object sender, EventArgs e)
@@ -767,6 +768,12 @@ namespace ERPView.Master
             gvData.DataSource = dtSiswa;
             gvData.Columns[1].Frozen = true;            
             GridStyle.SetStyleGrid(gvData, dtSiswa, fidArray);
+            // As after the first load, only the tick column can be edited.
+            for (int i = 0; i < fidArray.GetLength(0); i++)
+            {
+                gvData.Columns[fidArray[i, 0].ToString()].ReadOnly = true;
+            }
+            gvData.Columns["cek"].ReadOnly = false;
         }
 
         private void gvData_CellValueChanged(object sender, DataGridViewCellEventArgs e)

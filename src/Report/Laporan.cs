@@ -675,6 +675,7 @@ namespace ERPView.Report
                         INNER JOIN kas_keluar_type kt ON ms.kas_keluar_type_id = kt.kas_keluar_type_id
                         WHERE
 	                        ms.trans_date BETWEEN @1 AND @2
+                        AND ms.cancel_date IS NULL
                     ";
             return sql;
         }

@@ -203,8 +203,14 @@ namespace ERPView.Report
             }
             
             Cursor = Cursors.AppStarting;
-            BuildDatabaseList();
-            Cursor = Cursors.Default;
+            try
+            {
+                BuildDatabaseList();
+            }
+            finally
+            {
+                Cursor = Cursors.Default;
+            }
 
             MessageBox.Show("Data berhasil di export", "Pesan", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
@@ -216,56 +222,64 @@ namespace ERPView.Report
             string lokasiFileOut = UIHelper.CheckFolderResult() + "database.xlsx";
 
             excelApp = new Excel.Application();
-            Excel.Workbook wbTemp = excelApp.Workbooks.Open(lokasiFile);
-            wbTemp.SaveAs(lokasiFileOut);
-            
-            Excel.Worksheet ws;
-            int wsOrder = 1;
-
-            Excel.Workbook wbFrom = excelApp.Workbooks.Open(lokasiFile);
-            ws = wbFrom.Worksheets["DATABASE"];
-            ws.Name = "DATABASE";
-
-            int row = 6;
-            foreach (DataRow dr in dtSiswa.Rows)
+            try
             {
-                ws.Range["A" + row].Value2 = dr["seq_no"].ToString();
-                ws.Range["B" + row].Value2 = dr["emp_name"].ToString();
-                ws.Range["C" + row].Value2 = dr["alamat"].ToString();
-                ws.Range["D" + row].set_Value(Type.Missing, (DateTime)dr["tgl_input"]);
-                ws.Range["E" + row].Value2 = dr["no_telp"].ToString();
-                ws.Range["F" + row].Value2 = dr["status_desc"].ToString();
-                ws.Range["G" + row].Value2 = dr["nama_lpk"].ToString();
-                ws.Range["H" + row].Value2 = dr["birth_place"].ToString();
-                ws.Range["I" + row].set_Value(Type.Missing, dr["dob"]);
-                ws.Range["J" + row].Value2 = dr["umur"].ToString();
-                ws.Range["K" + row].Value2 = dr["sex"].ToString();
-                ws.Range["L" + row].Value2 = dr["gd"].ToString();
-                ws.Range["M" + row].Value2 = dr["tb"].ToString();
-                ws.Range["N" + row].Value2 = dr["bb"].ToString();
-                ws.Range["O" + row].Value2 = dr["uc"].ToString();
-                ws.Range["P" + row].Value2 = dr["us"].ToString();
-                ws.Range["Q" + row].Value2 = dr["agama_desc_indo"].ToString();
-                ws.Range["R" + row].Value2 = dr["jml_keluarga"].ToString();
-                ws.Range["S" + row].Value2 = dr["pddk_terakhir"].ToString();
-                ws.Range["T" + row].Value2 = dr["pengalaman_kerja"].ToString();
-                ws.Range["U" + row].Value2 = dr["skill"].ToString();
-                ws.Range["V" + row].Value2 = dr["keterangan"].ToString();
-                row++;
-            }
-
-            ws.PageSetup.PaperSize = Excel.XlPaperSize.xlPaperA4;
-            ws.PageSetup.PrintArea = "A1:R48";
+                Excel.Workbook wbTemp = excelApp.Workbooks.Open(lokasiFile);
+                // The result of an earlier export goes first, so that saving asks nothing.
+                System.IO.File.Delete(lokasiFileOut);
+                wbTemp.SaveAs(lokasiFileOut);
             
-            ws.Copy(wbTemp.Worksheets[wsOrder]);
-            wbFrom.Close(false);
+                Excel.Worksheet ws;
+                int wsOrder = 1;
 
-            ws = wbTemp.Worksheets["DATABASE"];
-            ws.Delete();
+                Excel.Workbook wbFrom = excelApp.Workbooks.Open(lokasiFile);
+                ws = wbFrom.Worksheets["DATABASE"];
+                ws.Name = "DATABASE";
 
-            wbTemp.Save();
-            wbTemp.Close(true);
-            excelApp.Quit();
+                int row = 6;
+                foreach (DataRow dr in dtSiswa.Rows)
+                {
+                    ws.Range["A" + row].Value2 = dr["seq_no"].ToString();
+                    ws.Range["B" + row].Value2 = dr["emp_name"].ToString();
+                    ws.Range["C" + row].Value2 = dr["alamat"].ToString();
+                    ws.Range["D" + row].set_Value(Type.Missing, (DateTime)dr["tgl_input"]);
+                    ws.Range["E" + row].Value2 = dr["no_telp"].ToString();
+                    ws.Range["F" + row].Value2 = dr["status_desc"].ToString();
+                    ws.Range["G" + row].Value2 = dr["nama_lpk"].ToString();
+                    ws.Range["H" + row].Value2 = dr["birth_place"].ToString();
+                    ws.Range["I" + row].set_Value(Type.Missing, dr["dob"]);
+                    ws.Range["J" + row].Value2 = dr["umur"].ToString();
+                    ws.Range["K" + row].Value2 = dr["sex"].ToString();
+                    ws.Range["L" + row].Value2 = dr["gd"].ToString();
+                    ws.Range["M" + row].Value2 = dr["tb"].ToString();
+                    ws.Range["N" + row].Value2 = dr["bb"].ToString();
+                    ws.Range["O" + row].Value2 = dr["uc"].ToString();
+                    ws.Range["P" + row].Value2 = dr["us"].ToString();
+                    ws.Range["Q" + row].Value2 = dr["agama_desc_indo"].ToString();
+                    ws.Range["R" + row].Value2 = dr["jml_keluarga"].ToString();
+                    ws.Range["S" + row].Value2 = dr["pddk_terakhir"].ToString();
+                    ws.Range["T" + row].Value2 = dr["pengalaman_kerja"].ToString();
+                    ws.Range["U" + row].Value2 = dr["skill"].ToString();
+                    ws.Range["V" + row].Value2 = dr["keterangan"].ToString();
+                    row++;
+                }
+
+                ws.PageSetup.PaperSize = Excel.XlPaperSize.xlPaperA4;
+                ws.PageSetup.PrintArea = "A1:V" + (row - 1);
+            
+                ws.Copy(wbTemp.Worksheets[wsOrder]);
+                wbFrom.Close(false);
+
+                ws = wbTemp.Worksheets["DATABASE"];
+                ws.Delete();
+
+                wbTemp.Save();
+                wbTemp.Close(true);
+            }
+            finally
+            {
+                excelApp.Quit();
+            }
         }
 
         private void CreateRowData(Excel.Range cells)

@@ -297,6 +297,8 @@ namespace ERPView.Report
             // gudang_code, so the report is not run without one.
             if(cmbGudang.SelectedIndex ==0){
                 MessageBox.Show("Pilih gudang !", "Pesan", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                // An earlier result is dropped, so an export does not write it under these filters.
+                dtReport = null;
                 return;
             }
 

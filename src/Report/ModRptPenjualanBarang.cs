@@ -377,6 +377,8 @@ namespace ERPView.Report
         /// </summary>
         private void menuExport_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
+            // Before any view there is no table yet: it is loaded first.
+            if (dtReportJual == null) btnView_Click(sender, e);
             if (e.ClickedItem.Text == "Penjualan")
             {
                 ExportPenjualan();

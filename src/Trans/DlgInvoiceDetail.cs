@@ -222,6 +222,7 @@ namespace ERPView.Trans
                     _lkup.ReturnRow["salesman_name"].ToString()), "Konfirmasi",
                     MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.Cancel)
                 {
+                    _lkup.Dispose();
                     return;
                 }
 
@@ -240,6 +241,7 @@ namespace ERPView.Trans
                 if (resInfo.Trim() != string.Empty)
                 {
                     MessageBox.Show(resInfo, "Pesan", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    _lkup.Dispose();
                     return;
                 }
 
@@ -276,6 +278,7 @@ namespace ERPView.Trans
                     _lkup.ReturnRow["customer_name"].ToString()), "Konfirmasi",
                     MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.Cancel)
                 {
+                    _lkup.Dispose();
                     return;
                 }
 
@@ -296,6 +299,7 @@ namespace ERPView.Trans
                 if (resInfo.Trim() != string.Empty)
                 {
                     MessageBox.Show(resInfo, "Pesan", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    _lkup.Dispose();
                     return;
                 }
 

@@ -103,6 +103,7 @@ namespace ERPView.Trans
                 if (alasan.Trim() == string.Empty)
                 {
                     MessageBox.Show("Alasan tidak boleh kosong !");
+                    dlg.Dispose();
                     return;
                 }
 
@@ -110,6 +111,7 @@ namespace ERPView.Trans
                     dlg.ReturnRow["supplier_name"].ToString()),
                     "Konfirmasi", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.Cancel)
                 {
+                    dlg.Dispose();
                     return;
                 }
                 this.Cursor = Cursors.AppStarting;

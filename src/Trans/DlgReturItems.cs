@@ -80,6 +80,7 @@ namespace ERPView.Trans
             dsp.saleData = sm;
 
             dsp.ShowDialog();
+            dsp.rptRetur.Dispose();
             dsp.Dispose();
             dsp = null;
         }

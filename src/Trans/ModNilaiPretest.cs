@@ -519,9 +519,7 @@ namespace ERPView.Trans
             if (ModUtils.GetFieldForInt(gvData.CurrentRow.Cells["jpng_jml_soal"].Value) == 0
                 || ModUtils.GetFieldForInt(gvData.CurrentRow.Cells["jpng_jml_benar"].Value) == 0)
             {
-                gvData.CurrentRow.Cells["jpng_jml_soal"].Value = 30;
-                gvData.CurrentRow.Cells["jpng_jml_benar"].Value = 30;
-                gvData.CurrentRow.Cells["jpng_presentase"].Value = 100;
+                gvData.CurrentRow.Cells["jpng_presentase"].Value = 0;
             }
             else
             {
@@ -531,9 +529,7 @@ namespace ERPView.Trans
             if (ModUtils.GetFieldForInt(gvData.CurrentRow.Cells["gmbr_jml_soal"].Value) == 0
                 || ModUtils.GetFieldForInt(gvData.CurrentRow.Cells["gmbr_jml_benar"].Value) == 0)
             {
-                gvData.CurrentRow.Cells["gmbr_jml_soal"].Value = 30;
-                gvData.CurrentRow.Cells["gmbr_jml_benar"].Value = 30;
-                gvData.CurrentRow.Cells["gmbr_presentase"].Value = 100;
+                gvData.CurrentRow.Cells["gmbr_presentase"].Value = 0;
             }
             else
             {
@@ -543,9 +539,7 @@ namespace ERPView.Trans
             if (ModUtils.GetFieldForInt(gvData.CurrentRow.Cells["pjml_jml_soal"].Value) == 0
                 || ModUtils.GetFieldForInt(gvData.CurrentRow.Cells["pjml_jml_benar"].Value) == 0)
             {
-                gvData.CurrentRow.Cells["pjml_jml_soal"].Value = 30;
-                gvData.CurrentRow.Cells["pjml_jml_benar"].Value = 30;
-                gvData.CurrentRow.Cells["pjml_presentase"].Value = 100;
+                gvData.CurrentRow.Cells["pjml_presentase"].Value = 0;
             }
             else
             {
@@ -555,9 +549,7 @@ namespace ERPView.Trans
             if (ModUtils.GetFieldForInt(gvData.CurrentRow.Cells["math_jml_soal"].Value) == 0
                 || ModUtils.GetFieldForInt(gvData.CurrentRow.Cells["math_jml_benar"].Value) == 0)
             {
-                gvData.CurrentRow.Cells["math_jml_soal"].Value = 30;
-                gvData.CurrentRow.Cells["math_jml_benar"].Value = 30;
-                gvData.CurrentRow.Cells["math_presentase"].Value = 100;
+                gvData.CurrentRow.Cells["math_presentase"].Value = 0;
             }
             else
             {
@@ -567,9 +559,7 @@ namespace ERPView.Trans
             if (ModUtils.GetFieldForInt(gvData.CurrentRow.Cells["ktlt_jml_soal"].Value) == 0
                 || ModUtils.GetFieldForInt(gvData.CurrentRow.Cells["ktlt_jml_benar"].Value) == 0)
             {
-                gvData.CurrentRow.Cells["ktlt_jml_soal"].Value = 30;
-                gvData.CurrentRow.Cells["ktlt_jml_benar"].Value = 30;
-                gvData.CurrentRow.Cells["ktlt_presentase"].Value = 100;
+                gvData.CurrentRow.Cells["ktlt_presentase"].Value = 0;
             }
             else
             {
@@ -580,6 +570,7 @@ namespace ERPView.Trans
 
         private void gvData_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
+            if (e.RowIndex < 0) return;
             if (gvData.Rows[e.RowIndex].Cells["is_edit"].Value.ToString() == "Y")
             {
                 gvData.Rows[e.RowIndex].Cells["emp_name"].Style.BackColor = System.Drawing.Color.GreenYellow;

@@ -230,6 +230,8 @@ namespace ERPView.Trans
 
         private void btnPosting_Click(object sender, EventArgs e)
         {
+            // While a run is busy no second one starts, so no second activity is opened.
+            if (bgPost.IsBusy) return;
             if (MessageBox.Show(
                 String.Format("Data Invoice Tgl: {0} akan di Posting, anda Yakin ?",
                               dtpAwal.Value.ToString("yyyy-MM-dd")),
@@ -288,18 +290,23 @@ namespace ERPView.Trans
             ActivityId = ModUtils.GetFieldForLong(obj.result);
 
 
-            // The rows are sent on the worker thread. Calling this while a previous run is still
-            // busy throws InvalidOperationException.
+            // The rows are sent on the worker thread.
             bgPost.RunWorkerAsync();
         }
 
 
         /// <summary>
         /// This runs after DoWork ends, whether every row was sent or the loop stopped at the first
-        /// rejected row. So the activity opened in btnPosting_Click is finished in both cases.
+        /// rejected row. So the activity opened in btnPosting_Click is finished in both cases. A
+        /// run that failed (the service could not be reached) shows its error instead.
         /// </summary>
         private void Bg_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message, "Pesan", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             var qry = new { activity_id = ActivityId };
 
             var _ret = lib.PostInvoice(URL_BASE + "/invoice/api/post_activity_finish", JsonConvert.SerializeObject(qry));
@@ -401,7 +408,8 @@ namespace ERPView.Trans
             obj.Add(x);
 
 
-            lib = new HashLibHelper();
+            // A helper of its own: the invoice run may still be using the field.
+            HashLibHelper lib = new HashLibHelper();
             lib.CLIENT_ID = this.ClientID;
             lib.SECRET_KEY = "YOUR_SECRET_KEY";
 
@@ -479,7 +487,8 @@ namespace ERPView.Trans
             obj.Add(x);
 
 
-            lib = new HashLibHelper();
+            // A helper of its own: the invoice run may still be using the field.
+            HashLibHelper lib = new HashLibHelper();
             lib.CLIENT_ID = this.ClientID;
             lib.SECRET_KEY = "YOUR_SECRET_KEY";
 

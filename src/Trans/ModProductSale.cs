@@ -145,12 +145,12 @@ namespace ERPView.Trans
             //filter no faktur
             if (txtFilterNoFaktur.Text.Trim() != string.Empty)
             {
-                sbFilter.Append(string.Format(" AND sls.sale_no LIKE '%{0}%'", StringUtils.CleanSQLInjectStr(txtFilterNoFaktur.Text.Trim())));
+                sbFilter.Append(" AND sls.sale_no LIKE @1");
             }
 
             this.Cursor = Cursors.AppStarting;
             _saleSrv = new SaleService();
-            dtSale = _saleSrv.SaleListByRangeDate(sbFilter.ToString());
+            dtSale = _saleSrv.SaleListByRangeDate(sbFilter.ToString(), "%" + txtFilterNoFaktur.Text.Trim() + "%");
             _saleSrv = null;
             this.Cursor = Cursors.Default;
 

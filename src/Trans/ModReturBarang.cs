@@ -64,15 +64,15 @@ namespace ERPView.Trans
             if (txtFilterNoFaktur.Text.Trim() != string.Empty)
             {
                 if (RETUR_TYPE == "JUAL")
-                    JSQL.Append(string.Format(@" AND sl.sale_no LIKE '%{0}'", StringUtils.CleanSQLInjectStr(txtFilterNoFaktur.Text.Trim())));
+                    JSQL.Append(" AND sl.sale_no LIKE @2");
 
                 if (RETUR_TYPE == "BELI")
-                    JSQL.Append(string.Format(@" AND pc.purchase_no LIKE '%{0}'", StringUtils.CleanSQLInjectStr(txtFilterNoFaktur.Text.Trim())));
+                    JSQL.Append(" AND pc.purchase_no LIKE @2");
             }
 
             Cursor = Cursors.AppStarting;
             _returSrv = new ReturService();
-            dtRetur = _returSrv.ReturListFilter(JSQL.ToString(), RETUR_TYPE);
+            dtRetur = _returSrv.ReturListFilter(JSQL.ToString(), RETUR_TYPE, "%" + txtFilterNoFaktur.Text.Trim());
             _returSrv = null;
             Cursor = Cursors.Default;
 

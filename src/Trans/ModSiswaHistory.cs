@@ -208,6 +208,7 @@ namespace ERPView.Trans
             long EmpId = ModUtils.GetFieldForLong(gvData.CurrentRow.Cells["emp_id"].Value);
             TabUtama.SelectedIndex = 1;
             // Drops the previous student's history so only one ucMainHistory sits on the tab.
+            while (pageHistory.Controls.Count > 0) pageHistory.Controls[0].Dispose();
             pageHistory.Controls.Clear();
             ucMainHistory UC = new ucMainHistory();
             EmpPerson emp = new EmpPerson();

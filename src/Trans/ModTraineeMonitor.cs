@@ -275,6 +275,8 @@ namespace ERPView.Trans
         
         private void gvData_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
+            // Header cells have no row or column of the grid.
+            if (e.RowIndex < 0 || e.ColumnIndex < 0) return;
             // This highlights the current cell.
             if (gvData.Rows[e.RowIndex].Cells[e.ColumnIndex] == gvData.CurrentCell) {
                 e.CellStyle.BackColor = Color.GreenYellow;
@@ -452,6 +454,7 @@ namespace ERPView.Trans
                 e.PaintContent(e.CellBounds);
                 Point pnt = new Point(e.CellBounds.Location.X + 3, e.CellBounds.Location.Y + 3);
                 e.Graphics.DrawImage(img, pnt);
+                img.Dispose();
                 e.Handled = true;
 
             }
@@ -466,6 +469,7 @@ namespace ERPView.Trans
             Graphics g = Graphics.FromImage((Image)new_image);
             g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.High;
             g.DrawImage(image, 0, 0, new_width, new_height);
+            g.Dispose();
             return new_image;
         }
 

@@ -131,6 +131,7 @@ namespace ERPView.Trans
         private void PrintSuratJalan()
         {
             this.Cursor = Cursors.AppStarting;
+            var rptShown = rptSJ;
             rptSJ = new Crv_SuratJalan();
             rptSJ.SetDataSource(dtItems);
             rptSJ.SetParameterValue("PRM_SHIPMENT_NO", saleData.SaleCode);
@@ -159,13 +160,12 @@ namespace ERPView.Trans
             page.Margins.Left = 0;
             page.Margins.Right = 0;
             page.Margins.Top = 0;
-            var pdPrint = new PrintDialog();
+            var pdPrint = new PrintDialog { PrinterSettings = printer };
             // PaperSize is in hundredths of an inch, so 850 x 1100 is 8.5 x 11 inch Letter,
             // printed with zero margins.
             var papersize = new PaperSize("Letter", 850, 1100);
             // Cancelling skips printing, but the report still loads into the viewer below.
-            // PrintToPrinter receives the PrinterSettings created above, not
-            // pdPrint.PrinterSettings.
+            // PrintToPrinter receives the printer and copies chosen in the dialog.
             if (pdPrint.ShowDialog() == DialogResult.OK)
             {
                 page.PaperSize = papersize;
@@ -174,6 +174,7 @@ namespace ERPView.Trans
 
             this.Cursor = Cursors.Default;
             Crv.ReportSource = rptSJ;
+            rptShown.Dispose();
         }
 
         /// <summary>
@@ -218,6 +219,7 @@ namespace ERPView.Trans
                 _saleSrv = null;
 
                 this.Cursor = Cursors.AppStarting;
+                var rptShown = rptInv;
                 rptInv = new Crv_InvoiceList();
                 rptInv.SetDataSource(dtItems);
                 rptInv.SetParameterValue("PRM_INVOICE_NO", saleData.SaleCode);
@@ -264,7 +266,7 @@ namespace ERPView.Trans
                 page.Margins.Left = 0;
                 page.Margins.Right = 0;
                 page.Margins.Top = 0;
-                var pdPrint = new PrintDialog();
+                var pdPrint = new PrintDialog { PrinterSettings = printer };
                 var papersize = new PaperSize("Letter", 850, 1100);
                 if (pdPrint.ShowDialog() == DialogResult.OK)
                 {
@@ -273,6 +275,7 @@ namespace ERPView.Trans
                 }
                 this.Cursor = Cursors.Default;
                 Crv.ReportSource = rptInv;
+                rptShown.Dispose();
         }
 
         /// <summary>

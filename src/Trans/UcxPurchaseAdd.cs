@@ -264,9 +264,10 @@ namespace ERPView.Trans
 
         void btnHapus_Click(object sender, EventArgs e)
         {
-            if (dtTemp.Rows.Count == 0) return;
-            // Removes the table row at the grid's current row index.
-            dtTemp.Rows.RemoveAt(gvData.CurrentRow.Index);
+            if (dtTemp.Rows.Count == 0 || gvData.CurrentRow == null) return;
+            // Removes the table row that the grid's current row shows, in whatever order the grid
+            // is sorted.
+            dtTemp.Rows.Remove(((DataRowView)gvData.CurrentRow.DataBoundItem).Row);
             CalculationTotal();
         }
 
@@ -281,8 +282,8 @@ namespace ERPView.Trans
             isCellChanging = true;
             // Recomputes the edited row's sub total, rounded to a whole number with
             // round-half-to-even: qty 2 × unit cost 1250.25 = 2500.5 gives 2500, and 3 × 1250.5 =
-            // 3751.5 gives 3752.
-            gvData.CurrentRow.Cells["sub_total"].Value = Math.Round((Decimal)gvData.CurrentRow.Cells["unit_cost"].Value * (Decimal)gvData.CurrentRow.Cells["qty"].Value);
+            // 3751.5 gives 3752. A cleared cell counts as 0.
+            gvData.CurrentRow.Cells["sub_total"].Value = Math.Round(gvData.CurrentRow.Cells["unit_cost"].Value.GetFieldForNum() * gvData.CurrentRow.Cells["qty"].Value.GetFieldForNum());
             CalculationTotal();
             isCellChanging = false;
         }

@@ -33,7 +33,7 @@ namespace ERPView.Utils
                 string str = string.Empty;
                 string ts = this.ToTimeStamp(DateTime.Now).ToString();
                 string token = this.GenToken(ts);
-                byte[] bytes = Encoding.ASCII.GetBytes(jsonData);
+                byte[] bytes = Encoding.UTF8.GetBytes(jsonData);
                 WebRequest request = WebRequest.Create(urlPath);
                 request.Method = "POST";
                 request.ContentLength = bytes.Length;

@@ -45,7 +45,11 @@ namespace ERPView.Utils
                 PrintPreviewDialog printPreviewDialog1 = new PrintPreviewDialog();
                 printPreviewDialog1.Document = pdoc;
                 result = printPreviewDialog1.ShowDialog();
+                printPreviewDialog1.Dispose();
             }
+            PrintDialog1.Dispose();
+            pdoc.Dispose();
+            printFont.Dispose();
         }
 
         private void pdoc_PrintPage(object sender, PrintPageEventArgs e)
@@ -53,10 +57,13 @@ namespace ERPView.Utils
             Graphics g = e.Graphics;
             Font printFont = new Font("Courier New", 12);
             printFont.GetHeight();
+            printFont.Dispose();
             int y = startY;
+            using (Font lineFont = new Font("Courier New", 9))
+            using (SolidBrush brush = new SolidBrush(Color.Black))
             for (int i = 1; i <= PrintText.Count; i++)
             {
-                g.DrawString(PrintText[i-1].TextValue, new Font("Courier New", 9), new SolidBrush(Color.Black), (float)startX, (float)(y + Offset));
+                g.DrawString(PrintText[i-1].TextValue, lineFont, brush, (float)startX, (float)(y + Offset));
                 // Rows sit RowSpace apart, the same step used to size the paper.
                 y = y + RowSpace;
             }

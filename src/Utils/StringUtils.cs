@@ -26,11 +26,11 @@ namespace ERPView.Utils
 
             decimal frac = d - decimal.Truncate(d);
 
-            // Cents are rounded half to even, so a fraction of .125 becomes 12. The trailing
-            // "Rupiah" is added here only for whole amounts.
+            // Cents are rounded half to even, so a fraction of .125 becomes 12. They follow
+            // "Rupiah" in words, with "sen" in place of the "rupiah" of their own spelling.
             if (frac != 0.0m)
             {
-                hasil = Terbilang(decimal.Round(frac * 100)) + " sen";
+                hasil = "Rupiah " + Terbilang(decimal.Round(frac * 100)).Replace("rupiah", "sen");
             }
             else
             {
@@ -142,7 +142,8 @@ namespace ERPView.Utils
             foreach (string word in words)
             {
                 totalRow = (sbVRow.ToString().Trim() + " " + word.Trim()).Length;
-                if (totalRow <= lebar)
+                // A word on an empty row stays on it, however long.
+                if (totalRow <= lebar || sbVRow.Length == 0)
                 {
                     sbVRow.Append(word + " ");
                 }

@@ -42,9 +42,10 @@ namespace ERPView.Utils
             long Seconds;
 
             t = Now.Subtract(Dob);
-            // Counting elapsed ticks from year 1 gives whole years. For example, a span of 8,760
-            // days lands in year 24, so Years is 23.
-            Years = new DateTime(t.Ticks).Year - 1;
+            // Whole years: the difference of the years, less one while this year's birthday is
+            // still ahead.
+            Years = Now.Year - Dob.Year;
+            if (Dob.AddYears(Years) > Now) Years--;
 
             bday = Dob.AddYears(Years);
 
