@@ -60,12 +60,13 @@ namespace ERPView.Utils
             printFont.Dispose();
             int y = startY;
             using (Font lineFont = new Font("Courier New", 9))
-            using (SolidBrush brush = new SolidBrush(Color.Black))
-            for (int i = 1; i <= PrintText.Count; i++)
             {
-                g.DrawString(PrintText[i-1].TextValue, lineFont, brush, (float)startX, (float)(y + Offset));
-                // Rows sit RowSpace apart, the same step used to size the paper.
-                y = y + RowSpace;
+                for (int i = 1; i <= PrintText.Count; i++)
+                {
+                    g.DrawString(PrintText[i-1].TextValue, lineFont, Brushes.Black, (float)startX, (float)(y + Offset));
+                    // Rows sit RowSpace apart, the same step used to size the paper.
+                    y = y + RowSpace;
+                }
             }
         }
     }
