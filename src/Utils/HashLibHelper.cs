@@ -3,7 +3,6 @@ namespace ERPView.Utils
     using System;
     using System.IO;
     using System.Net;
-    using System.Runtime.CompilerServices;
     using System.Security.Cryptography;
     using System.Text;
 
@@ -21,16 +20,15 @@ namespace ERPView.Utils
         public string GenToken(string ts)
         {
             string s = string.Format("{0}:{1}", this.CLIENT_ID, ts);
-            string str2 = Convert.ToBase64String(EncryptAsHmacHash(Encoding.ASCII.GetBytes(this.SECRET_KEY), Encoding.ASCII.GetBytes(s)));
-            return str2.Replace("+", "_").Replace("/", "_");
+            string hash = Convert.ToBase64String(EncryptAsHmacHash(Encoding.ASCII.GetBytes(this.SECRET_KEY), Encoding.ASCII.GetBytes(s)));
+            return hash.Replace("+", "_").Replace("/", "_");
         }
 
         public string PostInvoice(string urlPath, string jsonData)
         {
-            string str3;
             try
             {
-                string str = string.Empty;
+                string responseText = string.Empty;
                 string ts = this.ToTimeStamp(DateTime.Now).ToString();
                 string token = this.GenToken(ts);
                 byte[] bytes = Encoding.UTF8.GetBytes(jsonData);
@@ -48,28 +46,27 @@ namespace ERPView.Utils
                 }
                 using (HttpWebResponse response = (HttpWebResponse) request.GetResponse())
                 {
-                    using (Stream stream2 = response.GetResponseStream())
+                    using (Stream responseStream = response.GetResponseStream())
                     {
-                        using (StreamReader reader = new StreamReader(stream2))
+                        using (StreamReader reader = new StreamReader(responseStream))
                         {
-                            str = reader.ReadToEnd();
+                            responseText = reader.ReadToEnd();
                         }
                     }
                 }
-                str3 = str;
+                return responseText;
             }
             catch (Exception exception)
             {
                 throw exception;
             }
-            return str3;
         }
 
         public string SECRET_KEY { get; set; }
 
         public long ToTimeStamp(DateTime value)
         {
-            return (long) (value - new DateTime(0x7b2, 1, 1, 0, 0, 0)).TotalSeconds;
+            return (long) (value - new DateTime(1970, 1, 1, 0, 0, 0)).TotalSeconds;
         }
     }
 }

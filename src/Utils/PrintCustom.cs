@@ -25,8 +25,6 @@ namespace ERPView.Utils
         {
             PrintDialog PrintDialog1 = new PrintDialog();
             pdoc = new PrintDocument();
-            var prnSettings = new PrinterSettings();
-            Font printFont = new Font("Courier New", 15);
             // Height grows by RowSpace per line, in hundredths of an inch, as PaperSize expects.
             // For example, 10 lines give 150, or 1.5 inches. An empty list gives a height of 0.
             HeightPaper = PrintText.Count * RowSpace;
@@ -49,15 +47,11 @@ namespace ERPView.Utils
             }
             PrintDialog1.Dispose();
             pdoc.Dispose();
-            printFont.Dispose();
         }
 
         private void pdoc_PrintPage(object sender, PrintPageEventArgs e)
         {
             Graphics g = e.Graphics;
-            Font printFont = new Font("Courier New", 12);
-            printFont.GetHeight();
-            printFont.Dispose();
             int y = startY;
             using (Font lineFont = new Font("Courier New", 9))
             {

@@ -136,7 +136,6 @@ namespace ERPView.Utils
             int totalRow = 0;
             int no = 1;
             StringBuilder sbVRow = new StringBuilder();
-            StringBuilder sbVCol = new StringBuilder();
             List<string> listWrap = new List<string>();
             string[] words = valueStr.Trim().Split(' ');
             foreach (string word in words)
@@ -149,7 +148,6 @@ namespace ERPView.Utils
                 }
                 else
                 {
-                    sbVCol.AppendLine(sbVRow.ToString().Trim());
                     listWrap.Add(sbVRow.ToString().Trim());
                     sbVRow.Clear();
                     sbVRow.Append(word + " ");
@@ -158,7 +156,6 @@ namespace ERPView.Utils
                 // branch.
                 if (no == words.Length)
                 {
-                    sbVCol.AppendLine(sbVRow.ToString().Trim());
                     listWrap.Add(sbVRow.ToString().Trim());
                 }
                 no = no + 1;

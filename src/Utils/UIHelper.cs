@@ -32,16 +32,11 @@ namespace ERPView.Utils
         public static Umur CalculateYourAge(DateTime Dob)
         {
             DateTime Now = DateTime.Now;
-            TimeSpan t;
             int Years;
             DateTime bday;
             int Months;
             int Days;
-            long Hours;
-            long Minutes;
-            long Seconds;
 
-            t = Now.Subtract(Dob);
             // Whole years: the difference of the years, less one while this year's birthday is
             // still ahead.
             Years = Now.Year - Dob.Year;
@@ -69,9 +64,6 @@ namespace ERPView.Utils
 
             // Days are what is left after the whole years and months.
             Days = Now.Subtract(bday.AddMonths(Months)).Days;
-            Hours = Now.Subtract(bday).Hours;
-            Minutes = Now.Subtract(bday).Minutes;
-            Seconds = Now.Subtract(bday).Seconds;
 
             Umur umr =new Umur();
             umr.Year = Years;
