@@ -81,7 +81,7 @@ namespace ERPView.Cpanel
             this.txtModuleName.Location = new Point(130, 127);
             this.txtModuleName.Name = "txtModuleName";
             this.txtModuleName.Size = new Size(260, 23);
-            this.BackColor = Color.FromArgb(0xe5, 0xe5, 0xe8);
+            this.BackColor = Color.FromArgb(229, 229, 232);
             base.ClientSize = new Size(410, 170);
             base.Controls.Add(this.txtModuleName);
             base.Controls.Add(this.label4);

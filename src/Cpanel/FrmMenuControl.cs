@@ -18,7 +18,7 @@ namespace ERPView.Cpanel
         private MenuService menuSrv;
         private AccessControl acl;
         private DataTable dtMenu, dtAcl, dtAccessMenu;
-        private int spasiIndex = 0, nodeIndex;
+        private int nodeIndex;
         private const string SUPER_USER = "super";
         private bool isCompleteLoad = false;
         private ContextMenuStrip cmnu;
@@ -140,7 +140,6 @@ namespace ERPView.Cpanel
             // Copies column names and types only, so values from dtAcl can be assigned cell by
             // cell.
             foreach (DataColumn c in dt.Columns) dtAccessMenu.Columns.Add(c.ColumnName, c.DataType);
-            spasiIndex = 0;
             MakeTreeTable(ParentId);
             gv.DataSource = dtAccessMenu;
             ControlLibs.Utils.GridStyle.SetStyleGrid(gv, dtAccessMenu, fidArray);
@@ -188,14 +187,14 @@ namespace ERPView.Cpanel
 
         private void GetLevelMenu(DataRow nodeRow, int rootId, ref int level)
         {
-            DataRow[] ChildRow = dtAcl.Select(string.Format("id = {0}", (int)nodeRow["parent_id"]));
+            DataRow[] ParentRow = dtAcl.Select(string.Format("id = {0}", (int)nodeRow["parent_id"]));
             // Stops when the parent is the selected node, so its direct children get level 0. A
             // parent id with no matching row also stops the climb.
             if ((int)nodeRow["parent_id"] == rootId) return;
-            if (ChildRow.Length > 0) 
+            if (ParentRow.Length > 0) 
             {
                 level = level + 2;
-                GetLevelMenu(ChildRow[0], rootId, ref level);
+                GetLevelMenu(ParentRow[0], rootId, ref level);
             }
         }
 

@@ -44,7 +44,7 @@ namespace ERPView.Cpanel
             this.InitializeComponent();
         }
 
-        private void FrmUserLogin_Load(object sender, EventArgs e)
+        private void ModUserLogin_Load(object sender, EventArgs e)
         {
             // Tag must hold an AccessControl before Load. A null Tag fails on the next line, and
             // any other type fails the cast.
@@ -71,39 +71,38 @@ namespace ERPView.Cpanel
 
         private void btnAdd_Click(object sender, EventArgs e)
         {
-            DlgUserAddUpdate update = new DlgUserAddUpdate();
-            update.user = new UserLogin();
-            update.IsNew = true;
-            if (update.ShowDialog() == DialogResult.OK)
+            DlgUserAddUpdate dlg = new DlgUserAddUpdate();
+            dlg.user = new UserLogin();
+            dlg.IsNew = true;
+            if (dlg.ShowDialog() == DialogResult.OK)
             {
                 this.LoadUserList();
             }
-            update.Dispose();
-            update = null;
+            dlg.Dispose();
+            dlg = null;
         }
 
         private void btnEdit_Click(object sender, EventArgs e)
         {
             if (this.gv.CurrentRow == null) return;
-            DlgUserAddUpdate update = new DlgUserAddUpdate();
-            update.IsNew = false;
-            update.user = new UserLogin();
+            DlgUserAddUpdate dlg = new DlgUserAddUpdate();
+            dlg.IsNew = false;
+            dlg.user = new UserLogin();
             // The unboxing casts need id and role_id to hold ints and
             // is_active a bool; DBNull throws.
-            update.user.Id = (int)this.gv.CurrentRow.Cells["id"].Value;
-            update.user.Login = this.gv.CurrentRow.Cells["login"].Value.ToString();
-            update.user.FullName = this.gv.CurrentRow.Cells["full_name"].Value.ToString();
-            update.user.RoleId = (int)this.gv.CurrentRow.Cells["role_id"].Value;
-            update.user.RoleName = this.gv.CurrentRow.Cells["role_name"].Value.ToString();
-            bool flag = (bool)this.gv.CurrentRow.Cells["is_active"].Value;
+            dlg.user.Id = (int)this.gv.CurrentRow.Cells["id"].Value;
+            dlg.user.Login = this.gv.CurrentRow.Cells["login"].Value.ToString();
+            dlg.user.FullName = this.gv.CurrentRow.Cells["full_name"].Value.ToString();
+            dlg.user.RoleId = (int)this.gv.CurrentRow.Cells["role_id"].Value;
+            dlg.user.RoleName = this.gv.CurrentRow.Cells["role_name"].Value.ToString();
             // The grid holds a bool, but the dialog takes IsActive as "Y" or "N".
-            update.user.IsActive = flag ? "Y" : "N";
-            if (update.ShowDialog() == DialogResult.OK)
+            dlg.user.IsActive = (bool)this.gv.CurrentRow.Cells["is_active"].Value ? "Y" : "N";
+            if (dlg.ShowDialog() == DialogResult.OK)
             {
                 this.LoadUserList();
             }
-            update.Dispose();
-            update = null;
+            dlg.Dispose();
+            dlg = null;
         }
 
         private void btnFind_Click(object sender, EventArgs e)
@@ -179,9 +178,9 @@ namespace ERPView.Cpanel
             this.gv.BackgroundColor = SystemColors.Control;
             this.gv.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.gv.Dock = DockStyle.Fill;
-            this.gv.Location = new System.Drawing.Point(3, 0x27);
+            this.gv.Location = new System.Drawing.Point(3, 39);
             this.gv.Name = "gv";
-            this.gv.Size = new System.Drawing.Size(0x30a, 0x18c);
+            this.gv.Size = new System.Drawing.Size(778, 396);
             this.gv.TabIndex = 7;
             this.pnHead.Controls.Add(this.btnAdd);
             this.pnHead.Controls.Add(this.btnDelete);
@@ -193,7 +192,7 @@ namespace ERPView.Cpanel
             this.pnHead.Location = new System.Drawing.Point(3, 3);
             this.pnHead.Name = "pnHead";
             this.pnHead.Padding = new Padding(2);
-            this.pnHead.Size = new System.Drawing.Size(0x30a, 0x24);
+            this.pnHead.Size = new System.Drawing.Size(778, 36);
             this.pnHead.TabIndex = 8;
             this.btnAdd.BackColor = System.Drawing.Color.LemonChiffon;
             this.btnAdd.BackgroundImage = (Image)resources.GetObject("btnAdd.BackgroundImage");
@@ -201,7 +200,7 @@ namespace ERPView.Cpanel
             this.btnAdd.Location = new System.Drawing.Point(3, 3);
             this.btnAdd.Margin = new Padding(1);
             this.btnAdd.Name = "btnAdd";
-            this.btnAdd.Size = new System.Drawing.Size(30, 0x19);
+            this.btnAdd.Size = new System.Drawing.Size(30, 25);
             this.btnAdd.TabIndex = 11;
             this.btnAdd.TipeIcon = ControlLibs.Tombol.CButton.IconType.New;
             this.btnAdd.UseVisualStyleBackColor = false;
@@ -210,10 +209,10 @@ namespace ERPView.Cpanel
             this.btnDelete.BackColor = System.Drawing.Color.LemonChiffon;
             this.btnDelete.BackgroundImage = (Image)resources.GetObject("btnDelete.BackgroundImage");
             this.btnDelete.BackgroundImageLayout = ImageLayout.Center;
-            this.btnDelete.Location = new System.Drawing.Point(0x23, 3);
+            this.btnDelete.Location = new System.Drawing.Point(35, 3);
             this.btnDelete.Margin = new Padding(1);
             this.btnDelete.Name = "btnDelete";
-            this.btnDelete.Size = new System.Drawing.Size(30, 0x19);
+            this.btnDelete.Size = new System.Drawing.Size(30, 25);
             this.btnDelete.TabIndex = 12;
             this.btnDelete.TipeIcon = ControlLibs.Tombol.CButton.IconType.Delete;
             this.btnDelete.UseVisualStyleBackColor = false;
@@ -222,10 +221,10 @@ namespace ERPView.Cpanel
             this.btnEdit.BackColor = System.Drawing.Color.LemonChiffon;
             this.btnEdit.BackgroundImage = (Image)resources.GetObject("btnEdit.BackgroundImage");
             this.btnEdit.BackgroundImageLayout = ImageLayout.Center;
-            this.btnEdit.Location = new System.Drawing.Point(0x43, 3);
+            this.btnEdit.Location = new System.Drawing.Point(67, 3);
             this.btnEdit.Margin = new Padding(1);
             this.btnEdit.Name = "btnEdit";
-            this.btnEdit.Size = new System.Drawing.Size(30, 0x19);
+            this.btnEdit.Size = new System.Drawing.Size(30, 25);
             this.btnEdit.TabIndex = 13;
             this.btnEdit.TipeIcon = ControlLibs.Tombol.CButton.IconType.Edit;
             this.btnEdit.UseVisualStyleBackColor = false;
@@ -234,29 +233,29 @@ namespace ERPView.Cpanel
             this.btnRefresh.BackColor = System.Drawing.Color.LemonChiffon;
             this.btnRefresh.BackgroundImage = (Image)resources.GetObject("btnRefresh.BackgroundImage");
             this.btnRefresh.BackgroundImageLayout = ImageLayout.Center;
-            this.btnRefresh.Location = new System.Drawing.Point(0x63, 3);
+            this.btnRefresh.Location = new System.Drawing.Point(99, 3);
             this.btnRefresh.Margin = new Padding(1);
             this.btnRefresh.Name = "btnRefresh";
-            this.btnRefresh.Size = new System.Drawing.Size(30, 0x19);
+            this.btnRefresh.Size = new System.Drawing.Size(30, 25);
             this.btnRefresh.TabIndex = 14;
             this.btnRefresh.TipeIcon = ControlLibs.Tombol.CButton.IconType.Refresh;
             this.btnRefresh.UseVisualStyleBackColor = false;
             this.btnRefresh.Warna = System.Drawing.Color.LemonChiffon;
             this.btnRefresh.Click += new EventHandler(this.btnRefresh_Click);
-            this.txtFilter.BackColor = System.Drawing.Color.FromArgb(0xff, 0xff, 0xfd);
+            this.txtFilter.BackColor = System.Drawing.Color.FromArgb(255, 255, 253);
             this.txtFilter.BorderStyle = BorderStyle.FixedSingle;
             this.txtFilter.Font = new System.Drawing.Font("Segoe UI", 9f);
-            this.txtFilter.Location = new System.Drawing.Point(0x85, 5);
+            this.txtFilter.Location = new System.Drawing.Point(133, 5);
             this.txtFilter.Name = "txtFilter";
-            this.txtFilter.Size = new System.Drawing.Size(0xc9, 0x17);
+            this.txtFilter.Size = new System.Drawing.Size(201, 23);
             this.txtFilter.TabIndex = 9;
             this.btnFind.BackColor = System.Drawing.Color.LemonChiffon;
             this.btnFind.BackgroundImage = (Image)resources.GetObject("btnFind.BackgroundImage");
             this.btnFind.BackgroundImageLayout = ImageLayout.Center;
-            this.btnFind.Location = new System.Drawing.Point(0x152, 3);
+            this.btnFind.Location = new System.Drawing.Point(338, 3);
             this.btnFind.Margin = new Padding(1);
             this.btnFind.Name = "btnFind";
-            this.btnFind.Size = new System.Drawing.Size(30, 0x19);
+            this.btnFind.Size = new System.Drawing.Size(30, 25);
             this.btnFind.TabIndex = 10;
             this.btnFind.TipeIcon = ControlLibs.Tombol.CButton.IconType.Search;
             this.btnFind.UseVisualStyleBackColor = false;
@@ -269,16 +268,16 @@ namespace ERPView.Cpanel
             this.panel1.Location = new System.Drawing.Point(3, 3);
             this.panel1.Name = "panel1";
             this.panel1.Padding = new Padding(3);
-            this.panel1.Size = new System.Drawing.Size(0x318, 0x1fb);
+            this.panel1.Size = new System.Drawing.Size(792, 507);
             this.panel1.TabIndex = 10;
             this.pMain.BorderStyle = BorderStyle.FixedSingle;
             this.pMain.Controls.Add(this.gv);
             this.pMain.Controls.Add(this.pnHead);
             this.pMain.Dock = DockStyle.Top;
-            this.pMain.Location = new System.Drawing.Point(3, 0x2b);
+            this.pMain.Location = new System.Drawing.Point(3, 43);
             this.pMain.Name = "pMain";
             this.pMain.Padding = new Padding(3);
-            this.pMain.Size = new System.Drawing.Size(786, 0x1b8);
+            this.pMain.Size = new System.Drawing.Size(786, 440);
             this.pMain.TabIndex = 10;
             this.panelGroup1.BorderStyle = BorderStyle.FixedSingle;
             this.panelGroup1.Dock = DockStyle.Top;
@@ -289,12 +288,12 @@ namespace ERPView.Cpanel
             this.panelGroup1.TitleGroup = "User Master";
             base.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
             base.AutoScaleMode = AutoScaleMode.Font;
-            this.BackColor = System.Drawing.Color.FromArgb(0xe5, 0xe5, 0xe8);
+            this.BackColor = System.Drawing.Color.FromArgb(229, 229, 232);
             base.Controls.Add(this.panel1);
             base.Name = "ModUserLogin";
             base.Padding = new Padding(3);
-            base.Size = new System.Drawing.Size(0x3ae, 0x201);
-            base.Load += new EventHandler(this.FrmUserLogin_Load);
+            base.Size = new System.Drawing.Size(942, 513);
+            base.Load += new EventHandler(this.ModUserLogin_Load);
             ((System.ComponentModel.ISupportInitialize)this.gv).EndInit();
             this.pnHead.ResumeLayout(false);
             this.pnHead.PerformLayout();
