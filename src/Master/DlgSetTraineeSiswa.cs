@@ -77,7 +77,7 @@ namespace ERPView.Master
             this.gvData.Name = "gvData";
             this.gvData.ReadOnly = true;
             this.gvData.Size = new Size(560, 260);
-            this.BackColor = Color.FromArgb(0xe5, 0xe5, 0xe8);
+            this.BackColor = Color.FromArgb(229, 229, 232);
             base.ClientSize = new Size(584, 336);
             base.Controls.Add(this.gvData);
             base.Controls.Add(this.rbGlobal);

@@ -79,7 +79,7 @@ namespace ERPView.Master
             this.txtHarga.Name = "txtHarga";
             this.txtHargaGrosir.Name = "txtHargaGrosir";
             this.txtHargaRetail.Name = "txtHargaRetail";
-            this.BackColor = Color.FromArgb(0xe5, 0xe5, 0xe8);
+            this.BackColor = Color.FromArgb(229, 229, 232);
             base.Controls.Add(this.toolStrip1);
             base.ClientSize = new Size(460, 285);
             base.FormBorderStyle = FormBorderStyle.FixedToolWindow;

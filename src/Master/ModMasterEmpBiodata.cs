@@ -687,7 +687,7 @@ namespace ERPView.Master
                 if ((bool)rw["cek"])
                 {
                     cvPerson = new CvPerson();
-                    cvPerson.empId = ModUtils.GetFieldForLong(rw["emp_id"]); ;
+                    cvPerson.empId = ModUtils.GetFieldForLong(rw["emp_id"]);
                     cvPerson.namaSiswaIndo = rw["emp_name"].ToString();
                     cvPerson.addressLine = rw["address_line"].ToString();
                     cvPerson.usiaStr = rw["umur"].ToString();
@@ -784,9 +784,6 @@ namespace ERPView.Master
                 return;
             if (gvData.CurrentRow == null)
                 return;
-
-            DataGridViewCellCollection dgvCells = gvData.CurrentRow.Cells;
-            
         }
 
         private void gvData_CurrentCellDirtyStateChanged(object sender, EventArgs e)

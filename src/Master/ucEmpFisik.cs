@@ -83,7 +83,7 @@ namespace ERPView.Master
             this.btnFoto.Click += new EventHandler(this.btnFoto_Click);
             base.Controls.Add(this.picFoto);
             base.Controls.Add(this.btnFoto);
-            this.BackColor = Color.FromArgb(0xe5, 0xe5, 0xe8);
+            this.BackColor = Color.FromArgb(229, 229, 232);
             base.Name = "ucEmpFisik";
             base.Size = new Size(500, 300);
             base.Load += new EventHandler(this.ucEmpFisik_Load);
