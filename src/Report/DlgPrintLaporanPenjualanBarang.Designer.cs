@@ -89,8 +89,8 @@ namespace ERPView.Report
 
             // Cek Cabang :
             _accSrv = new AccessService();
-            string sql2 = @"SELECT param_value FROM cstore WHERE param_code = @1";
-            string _cbg_name = _accSrv.ExecSql4Report(sql2, "CABANG_CLIENT_ID").Rows[0][0].ToString();
+            string sql = @"SELECT param_value FROM cstore WHERE param_code = @1";
+            string _cbg_name = _accSrv.ExecSql4Report(sql, "CABANG_CLIENT_ID").Rows[0][0].ToString();
             _accSrv = null;
 
             // Params :

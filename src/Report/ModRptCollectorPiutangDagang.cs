@@ -359,7 +359,6 @@ namespace ERPView.Report
         {
             this.Cursor = Cursors.AppStarting;
             string FSQL = string.Empty;
-            string FwhereClause = string.Empty;
 
             StringBuilder strFilter = new StringBuilder();
             if (chkSalesman.Checked)
