@@ -63,7 +63,7 @@ public class CachedCrv_RiwayatPiutang : Component, ICachedReport
   /// </summary>
   public virtual ReportDocument CreateReport()
   {
-    return (ReportDocument) new Crv_RiwayatPiutang()
+    return new Crv_RiwayatPiutang()
     {
       Site = this.Site
     };
@@ -74,8 +74,7 @@ public class CachedCrv_RiwayatPiutang : Component, ICachedReport
   /// </summary>
   public virtual string GetCustomizedCacheKey(RequestContext request)
   {
-    string key = (string) null;
-    return key;
+    return null;
   }
 }
 }

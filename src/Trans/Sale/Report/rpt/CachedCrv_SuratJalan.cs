@@ -6,8 +6,6 @@ namespace ERPView.Trans.Sale.Report.rpt
     using System;
     using System.ComponentModel;
     using System.Drawing;
-    using System.Resources;
-    using System.Runtime.CompilerServices;
 
     [ToolboxBitmap(typeof(ExportOptions), "report.bmp")]
     public class CachedCrv_SuratJalan : Component, ICachedReport

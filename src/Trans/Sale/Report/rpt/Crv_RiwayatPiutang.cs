@@ -58,7 +58,7 @@ public class Crv_RiwayatPiutang : ReportClass
   {
     get
     {
-      return ((ReportDocument) this).ReportDefinition.Sections[0];
+      return base.ReportDefinition.Sections[0];
     }
   }
 
@@ -68,7 +68,7 @@ public class Crv_RiwayatPiutang : ReportClass
   {
     get
     {
-      return ((ReportDocument) this).ReportDefinition.Sections[1];
+      return base.ReportDefinition.Sections[1];
     }
   }
 
@@ -78,7 +78,7 @@ public class Crv_RiwayatPiutang : ReportClass
   {
     get
     {
-      return ((ReportDocument) this).ReportDefinition.Sections[2];
+      return base.ReportDefinition.Sections[2];
     }
   }
 
@@ -88,7 +88,7 @@ public class Crv_RiwayatPiutang : ReportClass
   {
     get
     {
-      return ((ReportDocument) this).ReportDefinition.Sections[3];
+      return base.ReportDefinition.Sections[3];
     }
   }
 
@@ -98,7 +98,7 @@ public class Crv_RiwayatPiutang : ReportClass
   {
     get
     {
-      return ((ReportDocument) this).ReportDefinition.Sections[4];
+      return base.ReportDefinition.Sections[4];
     }
   }
 
@@ -108,7 +108,7 @@ public class Crv_RiwayatPiutang : ReportClass
   {
     get
     {
-      return ((ReportDocument) this).ReportDefinition.Sections[5];
+      return base.ReportDefinition.Sections[5];
     }
   }
 
@@ -118,7 +118,7 @@ public class Crv_RiwayatPiutang : ReportClass
   {
     get
     {
-      return ((ReportDocument) this).ReportDefinition.Sections[6];
+      return base.ReportDefinition.Sections[6];
     }
   }
 
@@ -132,7 +132,7 @@ public class Crv_RiwayatPiutang : ReportClass
   {
     get
     {
-      return ((ReportDocument) this).DataDefinition.ParameterFields[0];
+      return base.DataDefinition.ParameterFields[0];
     }
   }
 
@@ -142,7 +142,7 @@ public class Crv_RiwayatPiutang : ReportClass
   {
     get
     {
-      return ((ReportDocument) this).DataDefinition.ParameterFields[1];
+      return base.DataDefinition.ParameterFields[1];
     }
   }
 }
