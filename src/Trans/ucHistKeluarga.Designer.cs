@@ -126,7 +126,7 @@ namespace ERPView.Trans
             this.Controls.Add(this.panelGroup1);
             this.Name = "ucHistKeluarga";
             this.Size = new System.Drawing.Size(689, 463);
-            this.Load += new System.EventHandler(this.ucBelajarBahasaJepang_Load);
+            this.Load += new System.EventHandler(this.ucHistKeluarga_Load);
             this.pnMain.ResumeLayout(false);
             this.pnMain.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.gvData)).EndInit();

@@ -39,7 +39,7 @@ namespace ERPView.Trans
             InitializeComponent();
         }
 
-        private void ucBelajarBahasaJepang_Load(object sender, EventArgs e)
+        private void ucHistKeluarga_Load(object sender, EventArgs e)
         {
             ModUtils.SetToolBarMenuStyle(toolButton);
 

@@ -37,54 +37,54 @@ namespace ERPView.Trans
         private object[,] fidArray = new object[10, 3]
         {
             {
-                (object) "id",
-                (object) "ID",
-                (object) 0
+                "id",
+                "ID",
+                0
             },
             {
-                (object) "emp_id",
-                (object) "EmpID",
-                (object) 0
+                "emp_id",
+                "EmpID",
+                0
             },
             {
-                (object) "gaji_jpy",
-                (object) "Gaji (JPY)",
-                (object) 100
+                "gaji_jpy",
+                "Gaji (JPY)",
+                100
             },
             {
-                (object) "bulan_masuk",
-                (object) "Bulan Masuk",
-                (object) 110
+                "bulan_masuk",
+                "Bulan Masuk",
+                110
             },
             {
-                (object) "tahun_masuk",
-                (object) "Tahun Masuk",
-                (object) 110
+                "tahun_masuk",
+                "Tahun Masuk",
+                110
             },
             {
-                (object) "bulan_keluar",
-                (object) "Bulan Keluar",
-                (object) 110
+                "bulan_keluar",
+                "Bulan Keluar",
+                110
             },
             {
-                (object) "tahun_keluar",
-                (object) "Tahun Keluar",
-                (object) 110
+                "tahun_keluar",
+                "Tahun Keluar",
+                110
             },
             {
-                (object) "nama_perusahaan",
-                (object) "Nama Perusahaan",
-                (object) 180
+                "nama_perusahaan",
+                "Nama Perusahaan",
+                180
             },
             {
-                (object) "posisi_pekerjaan_jpn",
-                (object) "Posisi Kerja (JPN)",
-                (object) 150
+                "posisi_pekerjaan_jpn",
+                "Posisi Kerja (JPN)",
+                150
             },
             {
-                (object) "periode_jpn",
-                (object) "",
-                (object) 0
+                "periode_jpn",
+                "",
+                0
             }
         };
 
@@ -93,12 +93,12 @@ namespace ERPView.Trans
             this.InitializeComponent();
         }
 
-        private void ucBelajarBahasaJepang_Load(object sender, EventArgs e)
+        private void ucHistPekerjaan_Load(object sender, EventArgs e)
         {
             ModUtils.SetToolBarMenuStyle(this.toolButton);
-            this.tbAdd.Image = (Image) MyResource.GetImageByName("add_new");
-            this.tbEdit.Image = (Image) MyResource.GetImageByName("edit");
-            this.tbDelete.Image = (Image) MyResource.GetImageByName("trash");
+            this.tbAdd.Image = MyResource.GetImageByName("add_new");
+            this.tbEdit.Image = MyResource.GetImageByName("edit");
+            this.tbDelete.Image = MyResource.GetImageByName("trash");
             this.LoadDataHistory();
         }
 
@@ -110,26 +110,26 @@ namespace ERPView.Trans
         {
             this.hstSrv = new EmpHistoryService();
             this.dtHst = this.hstSrv.HstPekerjaanList(this.EmpId);
-            this.hstSrv = (EmpHistoryService) null;
-            this.gvData.DataSource = (object) this.dtHst;
+            this.hstSrv = null;
+            this.gvData.DataSource = this.dtHst;
             GridStyle.SetStyleGrid(this.gvData, this.dtHst, this.fidArray);
         }
 
         private void tbAdd_Click(object sender, EventArgs e)
         {
-            DlgHistPekerjaanAdd dlgHistPekerjaanAdd = new DlgHistPekerjaanAdd();
+            DlgHistPekerjaanAdd dlg = new DlgHistPekerjaanAdd();
             // Only EmpId is set here, so Id keeps its default value. The edit path copies the
             // selected row's id instead.
-            dlgHistPekerjaanAdd.hst = new HstPekerjaan()
+            dlg.hst = new HstPekerjaan()
             {
                 EmpId = this.EmpId
             };
             // The list is reloaded only when the dialog returns OK. Any other result leaves the
             // grid as it was.
-            if (dlgHistPekerjaanAdd.ShowDialog() == DialogResult.OK)
+            if (dlg.ShowDialog() == DialogResult.OK)
                 this.LoadDataHistory();
-            dlgHistPekerjaanAdd.Dispose();
-            dlgHistPekerjaanAdd = (DlgHistPekerjaanAdd) null;
+            dlg.Dispose();
+            dlg = null;
         }
 
         private void tbEdit_Click(object sender, EventArgs e)
@@ -144,31 +144,23 @@ namespace ERPView.Trans
                 // returns without any message.
                 if (this.gvData.DataSource == null || this.dtHst.Rows.Count == 0)
                     return;
-                DlgHistPekerjaanAdd dlgHistPekerjaanAdd = new DlgHistPekerjaanAdd();
-                dlgHistPekerjaanAdd.hst = new HstPekerjaan();
-                dlgHistPekerjaanAdd.hst.EmpId = this.EmpId;
+                DlgHistPekerjaanAdd dlg = new DlgHistPekerjaanAdd();
+                dlg.hst = new HstPekerjaan();
+                dlg.hst.EmpId = this.EmpId;
                 // Unboxing needs an exact type match: the id column must hold a long and gaji_jpy
                 // an int, or the cast throws InvalidCastException.
-                long id = (long) this.gvData.CurrentRow.Cells["id"].Value;
-                dlgHistPekerjaanAdd.hst.Id = id;
-                string str1 = this.gvData.CurrentRow.Cells["bulan_masuk"].Value.ToString();
-                dlgHistPekerjaanAdd.hst.BlnMasuk = str1;
-                string str2 = this.gvData.CurrentRow.Cells["bulan_keluar"].Value.ToString();
-                dlgHistPekerjaanAdd.hst.BlnKeluar = str2;
-                string str3 = this.gvData.CurrentRow.Cells["tahun_masuk"].Value.ToString();
-                dlgHistPekerjaanAdd.hst.ThnMasuk = str3;
-                string str4 = this.gvData.CurrentRow.Cells["tahun_keluar"].Value.ToString();
-                dlgHistPekerjaanAdd.hst.ThnKeluar = str4;
-                int num1 = (int) this.gvData.CurrentRow.Cells["gaji_jpy"].Value;
-                dlgHistPekerjaanAdd.hst.GajiJPY = num1;
-                string str5 = this.gvData.CurrentRow.Cells["nama_perusahaan"].Value.ToString();
-                dlgHistPekerjaanAdd.hst.NamaPerusahaan = str5;
-                string str6 = this.gvData.CurrentRow.Cells["posisi_pekerjaan_jpn"].Value.ToString();
-                dlgHistPekerjaanAdd.hst.PosisiKerjaJPN = str6;
-                if (dlgHistPekerjaanAdd.ShowDialog() == DialogResult.OK)
+                dlg.hst.Id = (long) this.gvData.CurrentRow.Cells["id"].Value;
+                dlg.hst.BlnMasuk = this.gvData.CurrentRow.Cells["bulan_masuk"].Value.ToString();
+                dlg.hst.BlnKeluar = this.gvData.CurrentRow.Cells["bulan_keluar"].Value.ToString();
+                dlg.hst.ThnMasuk = this.gvData.CurrentRow.Cells["tahun_masuk"].Value.ToString();
+                dlg.hst.ThnKeluar = this.gvData.CurrentRow.Cells["tahun_keluar"].Value.ToString();
+                dlg.hst.GajiJPY = (int) this.gvData.CurrentRow.Cells["gaji_jpy"].Value;
+                dlg.hst.NamaPerusahaan = this.gvData.CurrentRow.Cells["nama_perusahaan"].Value.ToString();
+                dlg.hst.PosisiKerjaJPN = this.gvData.CurrentRow.Cells["posisi_pekerjaan_jpn"].Value.ToString();
+                if (dlg.ShowDialog() == DialogResult.OK)
                     this.LoadDataHistory();
-                dlgHistPekerjaanAdd.Dispose();
-                dlgHistPekerjaanAdd = (DlgHistPekerjaanAdd) null;
+                dlg.Dispose();
+                dlg = null;
             }
         }
 
@@ -184,13 +176,13 @@ namespace ERPView.Trans
                 // also returns Cancel.
                 if (MessageBox.Show("Data akan dihapus, Anda Yakin ?", "Konfirmasi", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.Cancel)
                     return;
-                long num1 = (long) this.gvData.CurrentRow.Cells["id"].Value;
+                long hstId = (long) this.gvData.CurrentRow.Cells["id"].Value;
                 // The busy cursor covers both the delete and the reload. It is reset only after
                 // both have completed.
                 this.Cursor = Cursors.AppStarting;
                 this.hstSrv = new EmpHistoryService();
-                this.hstSrv.HstPekerjaanDelete(num1);
-                this.hstSrv = (EmpHistoryService) null;
+                this.hstSrv.HstPekerjaanDelete(hstId);
+                this.hstSrv = null;
                 this.LoadDataHistory();
                 this.Cursor = Cursors.Default;
                 MessageBox.Show("Data berhasil dihapus !", "Pesan", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -227,8 +219,8 @@ namespace ERPView.Trans
             this.tbEdit.Text = "Edit";
             this.tbEdit.TextImageRelation = TextImageRelation.ImageAboveText;
             this.tbEdit.Click += new EventHandler(this.tbEdit_Click);
-            this.pnMain.Controls.Add((System.Windows.Forms.Control) this.gvData);
-            this.pnMain.Controls.Add((System.Windows.Forms.Control) this.toolButton);
+            this.pnMain.Controls.Add(this.gvData);
+            this.pnMain.Controls.Add(this.toolButton);
             this.pnMain.Dock = DockStyle.Fill;
             this.pnMain.Location = new Point(0, 40);
             this.pnMain.Margin = new Padding(2);
@@ -251,9 +243,9 @@ namespace ERPView.Trans
             this.toolButton.Items.AddRange(new ToolStripItem[5]
             {
                 this.tbAdd,
-                (ToolStripItem) this.toolStripSeparator2,
+                this.toolStripSeparator2,
                 this.tbEdit,
-                (ToolStripItem) this.toolStripSeparator4,
+                this.toolStripSeparator4,
                 this.tbDelete
             });
             this.toolButton.Location = new Point(2, 2);
@@ -289,11 +281,11 @@ namespace ERPView.Trans
             this.panelGroup1.TitleGroup = "Riwayat Pekerjaan";
             this.AutoScaleDimensions = new SizeF(6f, 13f);
             this.AutoScaleMode = AutoScaleMode.Font;
-            this.Controls.Add((System.Windows.Forms.Control) this.pnMain);
-            this.Controls.Add((System.Windows.Forms.Control) this.panelGroup1);
+            this.Controls.Add(this.pnMain);
+            this.Controls.Add(this.panelGroup1);
             this.Name = nameof (ucHistPekerjaan);
             this.Size = new Size(689, 463);
-            this.Load += new EventHandler(this.ucBelajarBahasaJepang_Load);
+            this.Load += new EventHandler(this.ucHistPekerjaan_Load);
             this.pnMain.ResumeLayout(false);
             this.pnMain.PerformLayout();
             ((ISupportInitialize) this.gvData).EndInit();
