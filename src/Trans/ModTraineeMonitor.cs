@@ -198,7 +198,7 @@ namespace ERPView.Trans
 
                     if (dlg.ShowDialog() == DialogResult.OK) {
 
-                        string sError = UpdateTglBerangkatPlan((DateTime)dlg.Tanggal,
+                        string sError = UpdateTglBerangkatPlan(dlg.Tanggal,
                             ModUtils.GetFieldForInt(gvData.CurrentRow.Cells["lama_kontrak_kerja"].Value));
 
                         // UpdateTglBerangkatPlan has already shown the error. On failure the
@@ -331,11 +331,10 @@ namespace ERPView.Trans
         {
             Cursor = Cursors.AppStarting;
 
-            // This reads the row's id column, not emp_id, and passes it as iEmpId.
-            long iEmpId = ModUtils.GetFieldForLong(gvData.CurrentRow.Cells["id"].Value);
+            long iTraineeId = ModUtils.GetFieldForLong(gvData.CurrentRow.Cells["id"].Value);
 
                 cvSrv = new EmpCreateCvService();
-               string sError = cvSrv.TraineeTglSeleksi_Update(iEmpId, tgl);
+               string sError = cvSrv.TraineeTglSeleksi_Update(iTraineeId, tgl);
                 cvSrv = null;
 
             Cursor = Cursors.Default;
@@ -466,7 +465,7 @@ namespace ERPView.Trans
         public static Image resizeImage(Image image, int new_height, int new_width)
         {
             Bitmap new_image = new Bitmap(new_width, new_height);
-            Graphics g = Graphics.FromImage((Image)new_image);
+            Graphics g = Graphics.FromImage(new_image);
             g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.High;
             g.DrawImage(image, 0, 0, new_width, new_height);
             g.Dispose();
