@@ -28,7 +28,7 @@ namespace ERPView.Trans
         {
             // Each row gives the data column, the header caption and the column width, which are
             // passed to GridStyle.SetStyleGrid on load.
-            object[,] _fidArray = new object[6, 3]
+            this.fidArray = new object[6, 3]
             {
                 {"product_id", "Id", 0},
                 {"product_sku", "Kode Barang", 100},
@@ -37,7 +37,6 @@ namespace ERPView.Trans
                 {"unit_cost", "@Hrg Beli", 120},
                 {"total_cost", "Total",  120},
             };
-            this.fidArray = _fidArray;
 
             InitializeComponent();
         }

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
@@ -11,8 +10,6 @@ using ERPService.ApiEntity;
 using ERPService.Entity;
 using ERPView.Report;
 using ERPView.Utils;
-using CrystalDecisions.CrystalReports.Engine;
-using System.Data.SqlClient;
 using Newtonsoft.Json;
 using ControlLibs.Utils;
 
@@ -84,7 +81,6 @@ namespace ERPView.Trans
         private void btnView_Click(object sender, EventArgs e)
         {
             Cursor = Cursors.AppStarting;
-            string vSql = String.Empty;
 
             _accSrv = new AccessService();
             // The same day is passed for both query parameters, so the grid holds one day's
@@ -123,7 +119,6 @@ namespace ERPView.Trans
             _accSrv = null;
 
             Cursor = Cursors.AppStarting;
-            vSql = String.Empty;
 
             _accSrv = new AccessService();
             dtInvoice = _accSrv.ExecSql4Report(
@@ -190,7 +185,6 @@ namespace ERPView.Trans
             PostInvoice e;
             foreach (DataRow dr in dtInvoice.Rows)
             {
-                e = null;
                 e = new PostInvoice();
                 e.activity_id = ActivityId;
                 e.client_id = this.ClientID;
@@ -332,7 +326,6 @@ namespace ERPView.Trans
         {
             PostInvoice e2;
             foreach (DataRow dr in dtInvoice.Rows) {
-                e2 = null;
                 e2 = new PostInvoice();
                 e2.activity_id = ActivityId;
                 e2.client_id = this.ClientID;
@@ -403,9 +396,6 @@ namespace ERPView.Trans
             x.laba_kotor = GetLabaRugiValue(r.dtFinal, "A06");
             x.beban_biaya = GetLabaRugiValue(r.dtFinal, "A07");
             x.laba_bersih = GetLabaRugiValue(r.dtFinal, "A08");
-
-            var obj = new List<object>();
-            obj.Add(x);
 
 
             // A helper of its own: the invoice run may still be using the field.
@@ -482,9 +472,6 @@ namespace ERPView.Trans
             x.laba_kotor = GetLabaRugiValue(r.dtFinal, "A06");
             x.beban_biaya = GetLabaRugiValue(r.dtFinal, "A07");
             x.laba_bersih = GetLabaRugiValue(r.dtFinal, "A08");
-
-            var obj = new List<object>();
-            obj.Add(x);
 
 
             // A helper of its own: the invoice run may still be using the field.

@@ -327,8 +327,7 @@ namespace ERPView.Trans
 
             foreach (DataRow dr in dtTemp.Rows)
             {
-                TransMutasi T = null;
-                T = new TransMutasi();
+                TransMutasi T = new TransMutasi();
                 // Every line is posted as incoming stock ("I") to warehouse "GST" with transaction
                 // type "BELI".
                 T.GudangCode = "GST";
