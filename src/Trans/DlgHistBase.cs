@@ -34,7 +34,7 @@ namespace ERPView.Trans
             this.tbBatal.Text = "Batal";
             this.tbBatal.Click += new EventHandler(this.tbBatal_Click);
             base.Controls.Add(this.toolStrip1);
-            this.BackColor = Color.FromArgb(0xe5, 0xe5, 0xe8);
+            this.BackColor = Color.FromArgb(229, 229, 232);
             base.FormBorderStyle = FormBorderStyle.FixedToolWindow;
             base.StartPosition = FormStartPosition.CenterScreen;
             base.ClientSize = new Size(440, 100);

@@ -30,7 +30,7 @@ namespace ERPView.Trans
             this.btnProses.Size = new Size(160, 28);
             this.btnProses.Text = "Kembalikan ke Saldo";
             this.btnProses.Click += new EventHandler(this.btnProses_Click);
-            this.BackColor = Color.FromArgb(0xe5, 0xe5, 0xe8);
+            this.BackColor = Color.FromArgb(229, 229, 232);
             base.ClientSize = new Size(360, 126);
             base.Controls.Add(this.btnProses);
             base.Controls.Add(this.lblInfo);

@@ -79,7 +79,7 @@ namespace ERPView.Trans
             this.gvItems.Location = new Point(12, 130);
             this.gvItems.Name = "gvItems";
             this.gvItems.Size = new Size(700, 240);
-            this.BackColor = Color.FromArgb(0xe5, 0xe5, 0xe8);
+            this.BackColor = Color.FromArgb(229, 229, 232);
             base.ClientSize = new Size(724, 384);
             base.Controls.Add(this.gvItems);
             base.Controls.Add(this.txtRemarks);

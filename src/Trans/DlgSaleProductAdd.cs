@@ -123,7 +123,7 @@ namespace ERPView.Trans
             this.lblTotal.Font = new Font("Segoe UI", 11f, FontStyle.Bold);
             this.lblTotal.Location = new Point(420, 396);
             this.lblTotal.Name = "lblTotal";
-            this.BackColor = Color.FromArgb(0xe5, 0xe5, 0xe8);
+            this.BackColor = Color.FromArgb(229, 229, 232);
             base.ClientSize = new Size(748, 430);
             base.Controls.Add(this.lblTotal);
             base.Controls.Add(this.txtDiscount);

@@ -47,7 +47,7 @@ namespace ERPView.Trans
             this.btnBatal.Text = "Batal";
             base.AcceptButton = this.btnOK;
             base.CancelButton = this.btnBatal;
-            this.BackColor = Color.FromArgb(0xe5, 0xe5, 0xe8);
+            this.BackColor = Color.FromArgb(229, 229, 232);
             base.ClientSize = new Size(184, 92);
             base.Controls.Add(this.btnBatal);
             base.Controls.Add(this.btnOK);

@@ -76,7 +76,7 @@ namespace ERPView.Trans
             this.txtNopol.Name = "txtNopol";
             this.txtDriver.Name = "txtDriver";
             this.txtDriverHp.Name = "txtDriverHp";
-            this.BackColor = Color.FromArgb(0xe5, 0xe5, 0xe8);
+            this.BackColor = Color.FromArgb(229, 229, 232);
             base.ClientSize = new Size(380, 200);
             base.Controls.Add(this.toolStrip1);
             base.FormBorderStyle = FormBorderStyle.FixedToolWindow;
